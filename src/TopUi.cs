@@ -91,9 +91,9 @@ public class TopUi : MonoBehaviour {
 		List<ReinforceInfo> infoList = new List<ReinforceInfo>();
 		infoList = GameManager.Instance.reinforceInfoDic[0];
 		touchPrice = originTouchPrice;
-		decimal tempValue = (touchPrice / 100) * infoList[reinforceLevel].value;
+		decimal tempValue = (touchPrice / 100) * (decimal)infoList[reinforceLevel].value;
 		touchPrice += tempValue;
-		touchPricePer = infoList[reinforceLevel].value;
+		touchPricePer = (decimal)infoList[reinforceLevel].value;
 	}
 
 	/// <summary>
@@ -120,9 +120,9 @@ public class TopUi : MonoBehaviour {
 		List<ReinforceInfo> infoList = new List<ReinforceInfo>();
 		infoList = GameManager.Instance.reinforceInfoDic[1];
 		dancePrice = originTouchPrice;
-		decimal tempValue = (dancePrice / 100) * infoList[reinforceLevel].value;
+		decimal tempValue = (dancePrice / 100) * (decimal)infoList[reinforceLevel].value;
 		dancePrice += tempValue;
-		dancePricePer = infoList[reinforceLevel].value;
+		dancePricePer = (decimal)infoList[reinforceLevel].value;
 	}
 	
 	/// <summary>
@@ -144,9 +144,9 @@ public class TopUi : MonoBehaviour {
 		List<ReinforceInfo> infoList = new List<ReinforceInfo>();
 		infoList = GameManager.Instance.reinforceInfoDic[5];
 		salaryPrice = GameManager.Instance.gameInfo.danceSalaryMore;
-		decimal tempValue = (salaryPrice / 100) * infoList[reinforceLevel].value;
+		decimal tempValue = (salaryPrice / 100) * (decimal)infoList[reinforceLevel].value;
 		salaryPrice -= tempValue;
-		salaryPricePer = infoList[reinforceLevel].value;
+		salaryPricePer = (decimal)infoList[reinforceLevel].value;
 	}
 
 	/// <summary>

@@ -28,6 +28,8 @@ namespace UnityEngine
         /// <summary>Drops every object, scene, timer and setting (tests).</summary>
         public static void Reset()
         {
+            foreach (GameObject go in objects.Where(o => o.activeInHierarchy).ToList())
+                foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>()) Deactivate(b);
             objects.Clear(); invokes.Clear(); scenes.Clear(); Errors.Clear();
             pendingScene = null; QuitRequested = false; FrameCount = 0;
             Time.time = 0f; Time.deltaTime = 0f;

@@ -119,7 +119,7 @@ namespace UnityEngine
     {
         public string currentState;
         public void Play(string stateName) { currentState = stateName; }
-        public void CrossFadeInFixedTime(string stateName, float fixedTransitionDuration) { currentState = stateName; }
+        public void CrossFadeInFixedTime(string stateName, float fixedTransitionDuration, int layer = -1, float fixedTimeOffset = 0f) { currentState = stateName; }
     }
 
     /// <summary>Counts the times it was played.</summary>
