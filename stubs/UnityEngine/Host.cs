@@ -175,7 +175,6 @@ namespace UnityEngine
                 object current = top.Current;
                 if (current is IEnumerator nested) { c.stack.Push(nested); continue; }
                 if (current is WaitForSeconds wait) c.resumeAt = Time.time + wait.seconds;
-                if (current is CustomYieldInstruction custom && !custom.keepWaiting) continue;
                 c.waitingOn = current;
                 return;
             }
