@@ -23,7 +23,6 @@ public class NetworkGameInfo_Save_Load : MonoBehaviour
         acc_no = NetworkManagerEX.Instance.loginInfo.acc_no;
         acc_id = NetworkManagerEX.Instance.loginInfo.acc_id;
 
-        PorketGameData();
         RequestGameInfo();
     }
 
