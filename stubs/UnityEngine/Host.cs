@@ -11,7 +11,10 @@ namespace UnityEngine
 {
     public static class Host
     {
-        internal class PendingInvoke { public MonoBehaviour target; public string method; public float at; }
+        internal class PendingInvoke { public MonoBehaviour target; public string method; public double at; }
+
+        /// <summary>Game time kept in double, so waits over long runs end on the frame they are due.</summary>
+        internal static double clock;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<PendingInvoke> invokes = new List<PendingInvoke>();
@@ -32,7 +35,7 @@ namespace UnityEngine
                 foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>()) Deactivate(b);
             objects.Clear(); invokes.Clear(); scenes.Clear(); Errors.Clear();
             pendingScene = null; QuitRequested = false; FrameCount = 0;
-            Time.time = 0f; Time.deltaTime = 0f;
+            clock = 0; Time.deltaTime = 0f;
             Input.Clear();
             Application.targetFrameRate = -1;
             Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
@@ -70,14 +73,14 @@ namespace UnityEngine
             }
             FrameCount++;
             Time.deltaTime = dt;
-            Time.time += dt;
+            clock += dt;
             foreach (MonoBehaviour b in Live().Where(b => b.startPending).ToList()) RunStart(b);
             foreach (MonoBehaviour b in Live().ToList())
                 if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, "Update");
             foreach (MonoBehaviour b in Live().Where(b => b.coroutines.Count > 0).ToList())
                 foreach (Coroutine c in b.coroutines.ToList())
                     if (!c.done && c.lastFrame != FrameCount && Ready(c)) Advance(c);
-            foreach (PendingInvoke i in invokes.Where(i => i.at <= Time.time + 1e-5f).ToList())
+            foreach (PendingInvoke i in invokes.Where(i => i.at <= clock + 1e-6).ToList())
             {
                 invokes.Remove(i);
                 if (!i.target.gameObject.destroyed) Call(i.target, i.method);
@@ -152,7 +155,7 @@ namespace UnityEngine
         {
             switch (c.waitingOn)
             {
-                case WaitForSeconds _: return Time.time + 1e-5f >= c.resumeAt;
+                case WaitForSeconds _: return clock + 1e-6 >= c.resumeAt;
                 case Coroutine inner: return inner.done;
                 case CustomYieldInstruction custom: return !custom.keepWaiting;
                 default: return true;
@@ -174,7 +177,7 @@ namespace UnityEngine
                 if (!more) { c.stack.Pop(); continue; }
                 object current = top.Current;
                 if (current is IEnumerator nested) { c.stack.Push(nested); continue; }
-                if (current is WaitForSeconds wait) c.resumeAt = Time.time + wait.seconds;
+                if (current is WaitForSeconds wait) c.resumeAt = clock + wait.seconds;
                 c.waitingOn = current;
                 return;
             }

@@ -213,7 +213,7 @@ namespace UnityEngine
         internal readonly string methodName;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object waitingOn;
-        internal float resumeAt;
+        internal double resumeAt;
         internal int lastFrame = -1;
         internal bool done;
 
@@ -268,7 +268,7 @@ namespace UnityEngine
             foreach (Coroutine c in coroutines.ToList()) Host.Stop(c);
         }
 
-        public void Invoke(string methodName, float time) { Host.invokes.Add(new Host.PendingInvoke { target = this, method = methodName, at = Time.time + time }); }
+        public void Invoke(string methodName, float time) { Host.invokes.Add(new Host.PendingInvoke { target = this, method = methodName, at = Host.clock + time }); }
 
         public static void print(object message) { Debug.Log(message); }
     }
