@@ -107,7 +107,7 @@ namespace Example
         {
             GameObject bottom = Obj("BottomUi", ui);
             BottomUiMenu menu = Add<BottomUiMenu>(bottom);
-            // Each bottom button carries its buy marker, so the markers follow the buttons' order.
+            // Each bottom button carries its buy marker (a label), so the markers follow the buttons' order.
             menu.GridMainBtn = Add<BottomUiBuyChk>(bottom).BuyGridMainBtn = Obj("GridMainBtn", bottom);
             for (int i = 0; i < 5; i++)
             {
@@ -119,7 +119,7 @@ namespace Example
                 btn.SubBtnLabelName = Label("LabelName", btn.SubBtn);
                 btn.TP = Tw<TweenPosition>(btn.SubBtn);
                 btn.TC = Tw<TweenColor>(btn.SubBtn);
-                Obj("BuyChk", go, "BuyChk", false);
+                Add<UILabel>("BuyChk", go, "BuyChk", false);
             }
             menu.Panel_MainPop = Obj("Panel_MainPop", ui);
             GameObject[] pops = new GameObject[5];

@@ -122,13 +122,18 @@ namespace UnityEngine
         public void CrossFadeInFixedTime(string stateName, float fixedTransitionDuration, int layer = -1, float fixedTimeOffset = 0f) { currentState = stateName; }
     }
 
-    /// <summary>Counts the times it was played.</summary>
+    /// <summary>No sound device: says what it plays and at what volume, and counts the times it was played.</summary>
     public class AudioSource : Behaviour
     {
-        public float volume = 1f;
+        float level = 1f;
         public int playCount;
         public bool isPlaying { get { return playCount > 0; } }
-        public void Play() { playCount++; }
+        public float volume
+        {
+            get { return level; }
+            set { if (level != value) Debug.Log("AudioSource '" + name + "' volume " + value); level = value; }
+        }
+        public void Play() { playCount++; Debug.Log("AudioSource '" + name + "' plays"); }
     }
 
     public class Collider : Behaviour { }

@@ -33,6 +33,7 @@ public class iTween : MonoBehaviour
         tween.elapsed = 0f;
         tween.transform.position = points[0];
         tween.enabled = true;
+        Debug.Log("iTween: " + target.name + " moves along its path over " + tween.time + " s");
     }
 
     public void Update()
@@ -41,7 +42,9 @@ public class iTween : MonoBehaviour
         elapsed += Time.deltaTime;
         float percent = time > 0f ? Math.Min(1f, elapsed / time) : 1f;
         transform.position = PointOnPath(path, percent);
-        if (percent >= 1f) enabled = false;
+        if (percent < 1f) return;
+        enabled = false;
+        Debug.Log("iTween: " + name + " reached the end of its path at " + transform.position);
     }
 
     /// <summary>The point at that fraction (0..1) of the path's length.</summary>
