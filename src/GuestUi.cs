@@ -51,8 +51,8 @@ public class GuestUi : MonoBehaviour
 		tweenColor.enabled = true;
 
 		TweenScale tweenScale = SpriteSmaile.GetComponent<TweenScale>(); 
-		tweenColor.ResetToBeginning ();
-		tweenColor.enabled = true;
+		tweenScale.ResetToBeginning ();
+		tweenScale.enabled = true;
 	}
 
 	public IEnumerator DancePriceGiveCoru()
