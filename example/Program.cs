@@ -24,6 +24,8 @@ namespace Example
         /// <summary>Registers the scenes and loads LoginScene (its first frame runs).</summary>
         public static void Begin()
         {
+            // The labels format numbers with the invariant culture, whatever the machine's locale.
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
             RegisterScenes();
             SceneManager.LoadScene("LoginScene");
             Host.Frame(FrameTime);

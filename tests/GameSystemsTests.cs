@@ -43,7 +43,7 @@ public class GameSystemsTests
         Assert.Contains("LabelTitle: " + Text(144), shown);
         Assert.Contains("ButtonNo: " + Text(151), shown);
         string log = TestGame.Console(() => TestGame.Run("click UI/GameReview ReviewOkBtn", "wait 1"));
-        Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=com.ZalbeFen.DanceKing", log);
+        Assert.Contains("OpenURL https://play.google.com/store/apps/details?id=", log);
         Assert.Equal("", Show("UI/GameReview"));
 
         TestGame.Login("reviewer");

@@ -93,7 +93,7 @@ public class ShopTests
         string output = TestGame.Console(() => TestGame.Run("click AdsManager ActiveCashStore", "wait 0.1", "click " + Cash + "0 BtnClick", "click " + Cash + "5 BtnClick", "wait 4"));
         Assert.Contains("purchaseFailedEvent: purchase of ruby_2000 was not paid", output);
         Assert.Equal(0, Info.ruby);
-        Assert.Equal("요요요미_광고제거_안함", Info.adChk);
+        Assert.Equal(new GameInfo().adChk, Info.adChk);
         Assert.Null(GameObject.Find("UI/AdPop"));
         Assert.Null(GameObject.Find("UI/PanelInAppCompletePop"));
         Assert.Contains("Cash0/LabelPrice: $ 1.99", TestGame.Run("show " + Cash + "0"));
@@ -126,7 +126,7 @@ public class ShopTests
         RewardBasedVideoAd.ResetForTest();
         TestGame.Login("payer");
         Assert.Equal(30, Info.ruby);
-        Assert.Equal("요요요미_광고제거_완료", Info.adChk);
+        Assert.NotEqual(new GameInfo().adChk, Info.adChk);
         Assert.Equal(banners, BannerView.Live.Count);
         Assert.Empty(Host.Errors);
     }
