@@ -14,7 +14,7 @@ namespace UnityEngine
         public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
     }
 
-    public class WWW : CustomYieldInstruction, IDisposable
+    public class WWW : CustomYieldInstruction
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
         readonly Task request;
@@ -23,8 +23,6 @@ namespace UnityEngine
         public string text { get; private set; } = "";
         public string error { get; private set; }
         public bool isDone { get { return request.IsCompleted; } }
-
-        public WWW(string url) : this(url, null) { }
 
         public WWW(string url, WWWForm form)
         {
@@ -36,9 +34,7 @@ namespace UnityEngine
         {
             try
             {
-                HttpResponseMessage response = form == null
-                    ? await client.GetAsync(url).ConfigureAwait(false)
-                    : await client.PostAsync(url, new FormUrlEncodedContent(form.fields)).ConfigureAwait(false);
+                HttpResponseMessage response = await client.PostAsync(url, new FormUrlEncodedContent(form.fields)).ConfigureAwait(false);
                 text = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                 if (!response.IsSuccessStatusCode) error = (int)response.StatusCode + " " + response.ReasonPhrase;
             }
@@ -57,7 +53,5 @@ namespace UnityEngine
                 return !isDone;
             }
         }
-
-        public void Dispose() { }
     }
 }

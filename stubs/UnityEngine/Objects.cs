@@ -124,7 +124,7 @@ namespace UnityEngine
         }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
@@ -135,8 +135,6 @@ namespace UnityEngine
 
         public Transform parent { get { return parentTransform; } set { SetParent(value); } }
         public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
 
         public Vector3 position
         {
@@ -184,8 +182,6 @@ namespace UnityEngine
                 foreach (Transform t in child.Subtree())
                     yield return t;
         }
-
-        public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
     }
 
     public class Behaviour : Component
@@ -204,7 +200,6 @@ namespace UnityEngine
                 }
             }
         }
-        public bool isActiveAndEnabled { get { return isEnabled && gameObject.activeInHierarchy; } }
     }
 
     public class Coroutine : YieldInstruction
@@ -260,8 +255,6 @@ namespace UnityEngine
         {
             foreach (Coroutine c in coroutines.Where(c => c.methodName == methodName).ToList()) Host.Stop(c);
         }
-
-        public void StopCoroutine(Coroutine coroutine) { if (coroutine != null) Host.Stop(coroutine); }
 
         public void StopAllCoroutines()
         {
