@@ -10,11 +10,9 @@ public class ShopTests
 
     static GameInfo Info { get { return GameManager.Instance.gameInfo; } }
 
-    /// <summary>Logs in as a fresh app would start (the rewarded-video singleton keeps no handlers of
-    /// earlier scenes) and opens the supply pop holding that many rubies.</summary>
+    /// <summary>Logs in and opens the supply pop holding that many rubies.</summary>
     static void Open(string player, int ruby)
     {
-        RewardBasedVideoAd.ResetForTest();
         TestGame.Login(player);
         Info.ruby = ruby;
         TestGame.Run("click UI/BottomUi/GridMainBtn/Btn4 ButtonClick", "wait 0.1");
@@ -123,7 +121,6 @@ public class ShopTests
         Assert.True(banner.IsDestroyed);
         Assert.Equal(banners, BannerView.Live.Count);
 
-        RewardBasedVideoAd.ResetForTest();
         TestGame.Login("payer");
         Assert.Equal(30, Info.ruby);
         Assert.NotEqual(new GameInfo().adChk, Info.adChk);

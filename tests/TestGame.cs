@@ -32,6 +32,7 @@ public static class TestGame
     {
         StartServer();
         Host.Reset();
+        GoogleMobileAds.Api.RewardBasedVideoAd.ResetForTest(); // a new process has no handlers of earlier scenes
         Environment.SetEnvironmentVariable("GAME_SERVER_URL", ServerUrl);
         Environment.SetEnvironmentVariable("PLAYER_NAME", player);
         Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "game-tests", player);
