@@ -78,6 +78,7 @@ namespace GameServer
 				Console.WriteLine ("[GameServer] " + status + " " + json.Substring (0, Math.Min (json.Length, 160)));
 				byte[] bytes = Encoding.UTF8.GetBytes (json);
 				context.Response.StatusCode = status;
+				context.Response.KeepAlive = false; // an idle kept-alive connection is closed under a client that reuses it
 				context.Response.ContentType = "application/json; charset=utf-8";
 				context.Response.ContentLength64 = bytes.Length;
 				context.Response.OutputStream.Write (bytes, 0, bytes.Length);
