@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using JsonFx.Json;
 
 /// <summary>
 /// 로그인 씬 텍스트 테이블 (Resources/LoginTextData). NetworkManagerEX 와 같은 오브젝트에 붙는다.
@@ -17,13 +16,6 @@ public class LoginTextData : MonoBehaviour
 
     public void LoadTableFormAssetsFolder()
     {
-        TextAsset textAsset = Resources.Load<TextAsset>("LoginTextData");
-        Dictionary<string, TextInfo> table = JsonReader.Deserialize<Dictionary<string, TextInfo>>(textAsset.text);
-
-        Texts.Clear();
-        for (int i = 0; i < table.Count; i++)
-        {
-            Texts.Add(table[i.ToString()]);
-        }
+        Texts = TextData.LoadTexts("LoginTextData");
     }
 }

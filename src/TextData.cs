@@ -11,16 +11,24 @@ public class TextData : MonoBehaviour
 
     public void LoadTableFormAssetsFolder()
     {
-        TextAsset textAsset = Resources.Load<TextAsset>("TextData");
-        Dictionary<string, TextInfo> table = JsonReader.Deserialize<Dictionary<string, TextInfo>>(textAsset.text);
-
-        // Texts is indexed by position, so the rows go in by their keys "0" up to Count-1.
-        Texts.Clear();
-        for (int i = 0; i < table.Count; i++)
-        {
-            Texts.Add(table[i.ToString()]);
-        }
+        Texts = LoadTexts("TextData");
 
         GameManager.Instance.textData = this;
+    }
+
+    /// <summary>
+    /// A text table's rows by position: they go in by their keys "0" up to Count-1.
+    /// </summary>
+    public static List<TextInfo> LoadTexts(string resource)
+    {
+        TextAsset textAsset = Resources.Load<TextAsset>(resource);
+        Dictionary<string, TextInfo> table = JsonReader.Deserialize<Dictionary<string, TextInfo>>(textAsset.text);
+
+        List<TextInfo> texts = new List<TextInfo>();
+        for (int i = 0; i < table.Count; i++)
+        {
+            texts.Add(table[i.ToString()]);
+        }
+        return texts;
     }
 }

@@ -61,12 +61,9 @@ public class ES2Writer : IDisposable
 
 public class ES2Reader : IDisposable
 {
-    readonly JObject tags;
-
     ES2Reader(string file)
     {
         if (!File.Exists(file)) throw new FileNotFoundException("ES2: no save file", file);
-        tags = ES2.ReadTags(file);
     }
 
     /// <summary>Opens an existing file for reading.</summary>
