@@ -1,5 +1,6 @@
 // Stand-in for Unity's WWW and WWWForm: posts the form through System.Net.Http; a coroutine that
-// yields it resumes once the reply is in.
+// yields it resumes once the reply is in. Requests go out one at a time in the order they are made, so
+// two saves in one frame reach the server in that order.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -17,6 +18,8 @@ namespace UnityEngine
     public class WWW : CustomYieldInstruction
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
+        static readonly object queue = new object();
+        static Task last = Task.CompletedTask;
         readonly Task request;
 
         public string url { get; }
@@ -27,11 +30,12 @@ namespace UnityEngine
         public WWW(string url, WWWForm form)
         {
             this.url = url;
-            request = Send(form);
+            lock (queue) request = last = Send(last, form);
         }
 
-        async Task Send(WWWForm form)
+        async Task Send(Task previous, WWWForm form)
         {
+            await previous.ConfigureAwait(false);
             try
             {
                 HttpResponseMessage response = await client.PostAsync(url, new FormUrlEncodedContent(form.fields)).ConfigureAwait(false);
