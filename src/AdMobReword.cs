@@ -71,8 +71,10 @@ public class AdMobReword : MonoBehaviour {
 	{	 
 		// 광고가 로드되어 있다면 실행, 로드되어 있지 않다면 실행하지 않는다. 
 		if (rewardBasedVideo != null && rewardBasedVideo.IsLoaded()) {
-			// The guard makes taps before Start finishes, or before a load succeeds, do nothing.
 			rewardBasedVideo.Show();
+		} else if (rewardBasedVideo != null) {
+			// Taps before Start finishes do nothing; after a failed load, a tap requests a new ad.
+			this.RequestRewardBasedVideo();
 		}
 	}
  
@@ -106,6 +108,8 @@ public class AdMobReword : MonoBehaviour {
 	{
 		label.text = "HandleRewardBasedVideoClosed event received";
 		print("HandleRewardBasedVideoClosed event received");
+		// Every shown ad ends here, rewarded or not, so the next one is requested here.
+		RequestRewardBasedVideo();
 	}
  
 	public void HandleRewardBasedVideoRewarded(object sender, Reward args)
@@ -122,9 +126,6 @@ public class AdMobReword : MonoBehaviour {
 		// adsPlayFlag is cleared before GetRuby runs.
 		GameManager.Instance.adsManager.adsPlayFlag = false;
 		GameManager.Instance.adsManager.GetRuby();
-		// After Start, only a reward requests another ad, so each ad is shown once before the next
-		// is loaded.
-		RequestRewardBasedVideo();
 	}
  
 	public void HandleRewardBasedVideoLeftApplication(object sender, System.EventArgs args)

@@ -217,8 +217,8 @@ public class AdsManager : MonoBehaviour
 					StartCoroutine ("AutoTouch");
 					break;
 				case 3:
-					// Each purchase starts its own coroutine, and each ends on its own 20-second
-					// timer.
+					// A new purchase restarts the 20-second boost, as slot 2 restarts its auto taps.
+					StopCoroutine ("DancePrice_x2");
 					StartCoroutine ("DancePrice_x2");
 					break;
 				case 4:

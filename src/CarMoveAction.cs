@@ -19,10 +19,13 @@ public class CarMoveAction : MonoBehaviour {
             )
         );
     }
+    Vector3 lastPos;
+
     // Update is called once per frame
     void Update()
     {
-        //경로 위의 지점을 바라보는 방향
-        this.transform.LookAt(iTween.PointOnPath(iTweenPath.GetPath("movePath"), 0.5f));
+        //지난 프레임의 위치에서 지금 위치로 가는 방향 (진행 방향)
+        this.transform.LookAt(this.transform.position + (this.transform.position - lastPos));
+        lastPos = this.transform.position;
     }
 }

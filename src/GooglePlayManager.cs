@@ -5,6 +5,8 @@ using GooglePlayGames.BasicApi;
 public class GooglePlayManager : MonoBehaviour
 {
     public bool bLogin;
+    // Set when the last sign-in attempt ended without success (failed or cancelled).
+    public bool bLoginFailed;
 
     public void InitializeGPGS()
     {
@@ -19,9 +21,11 @@ public class GooglePlayManager : MonoBehaviour
 
     public void LoginGPGS()
     {
+        bLoginFailed = false;
         Social.localUser.Authenticate((bool success) =>
         {
             bLogin = success;
+            bLoginFailed = !success;
             if (success)
             {
                 Debug.Log("Google Play sign-in : " + Social.localUser.userName);

@@ -426,9 +426,9 @@ public class GuestAction : MonoBehaviour
                     break;
             }
 
-            // The agent is driven only while truncated x differs and is switched off on arrival so
+            // The agent is driven while truncated x or z differs and is switched off on arrival so
             // the guest stays put.
-            if ((int)gameObject.transform.localPosition.x != (int)currentPos.x)
+            if ((int)gameObject.transform.localPosition.x != (int)currentPos.x || (int)gameObject.transform.localPosition.z != (int)currentPos.z)
             {
                 if (navAgent.enabled == false)
                 {

@@ -63,13 +63,13 @@ public class GuestUi : MonoBehaviour
 
 		while (true) 
 		{
-			yield return new WaitForSeconds (currentTimer);
+			yield return new WaitForSeconds (1f);
 			currentTimer++;
 
 			if (currentTimer >= timer) 
 			{
 				currentTimer = 0f;
-				timer = UnityEngine.Random.Range(3,5);
+				timer = UnityEngine.Random.Range(3f, 5f);
 
 				{					
 					DancePriceGive();

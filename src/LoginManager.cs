@@ -46,6 +46,11 @@ public class LoginManager : MonoBehaviour
 			gpLogin.Login ();			
 			while (!gpManager.bLogin) 
 			{
+				if (gpManager.bLoginFailed) 
+				{
+					NetworkManagerEX.Instance.messageBoxObj.GetComponent<MessageBox> ().ActiveWindow ("구글 플레이 로그인 실패 \n" + acc_id);
+					yield break;
+				}
 				Debug.Log ("구글 플레이 로그인 되길 기다림");
 				yield return null;
 			}			

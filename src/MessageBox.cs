@@ -10,6 +10,7 @@ public class MessageBox : MonoBehaviour
 	{		
 		LabelText.text = t;	
 		gameObject.SetActive (true);
+		CancelInvoke ("CloseWindow");
 		Invoke ("CloseWindow", 5f);
 	}
 

@@ -124,11 +124,11 @@ public class ReinforceUpgradePop : MonoBehaviour
             return;
         }
 
-        // Integer Range excludes 100, so the roll is 0 to 99. Failure needs roll > upgradePer, so
-        // a 50 percent entry succeeds on 0..50, which is 51 of 100 rolls.
+        // Integer Range excludes 100, so the roll is 0 to 99. Failure needs roll >= upgradePer, so
+        // a 50 percent entry succeeds on 0..49, which is 50 of 100 rolls.
         float ranVal = UnityEngine.Random.Range(0, 100);
 
-        if (ranVal > reinforceInfo[level].upgradePer)       // 실패
+        if (ranVal >= reinforceInfo[level].upgradePer)      // 실패
         {
             Debug.Log("강화 실패");
             GameManager.Instance.gameInfo.money -= reinforceInfo[level + 1].price;

@@ -173,7 +173,7 @@ public class GameSystemsTests
     }
 
     [Fact]
-    public void TheCarDrivesMovePathIn20SecondsFacingItsMidpointAtTheSettingsFrameRate()
+    public void TheCarDrivesMovePathIn20SecondsFacingItsWayAtTheSettingsFrameRate()
     {
         TestGame.Login("driver");
         Assert.Equal(30, Application.targetFrameRate);
@@ -186,8 +186,8 @@ public class GameSystemsTests
         Assert.True((car.transform.position - iTween.PointOnPath(path, 0.25f)).magnitude < 0.01f);
         TestGame.Run("wait 15.1");
         Assert.Equal(path[path.Length - 1], car.transform.position);
-        Vector3 facing = car.transform.rotation * Vector3.forward, toMid = (iTween.PointOnPath(path, 0.5f) - car.transform.position).normalized;
-        Assert.True((facing - toMid).magnitude < 0.01f);
+        Vector3 facing = car.transform.rotation * Vector3.forward, lastLeg = (path[path.Length - 1] - path[path.Length - 2]).normalized;
+        Assert.True((facing - lastLeg).magnitude < 0.01f);
     }
 
     // The rules the jobs rest on.

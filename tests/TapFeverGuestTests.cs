@@ -123,6 +123,30 @@ public class TapFeverGuestTests
         Assert.False(go.activeSelf);
         Assert.False(guest.viewflag);
         Assert.All(guests.ViewerPosFlagList, taken => Assert.True(taken));
+
+        // An exit straight ahead along z, at the start's x, is walked to as well.
+        guests.startPosList[0] = guests.startPosList[1] = new Vector3(20, 0, -20);
+        guests.finishPosList[0] = guests.finishPosList[1] = new Vector3(20, 0, 20);
+        go.SetActive(true);
+        TestGame.Run("wait 30");
+        Assert.False(go.activeSelf);
+    }
+
+    [Fact]
+    public void AWatchingGuestsCashComesEveryThreeToFiveSeconds()
+    {
+        TestGame.Login("tipintervalplayer");
+        GuestUi slot = G.guestManager.guestUiList[0].GetComponent<GuestUi>();
+        slot.gameObject.SetActive(false);
+        slot.SpriteCash.SetActive(false);
+        slot.gameObject.SetActive(true);
+        bool paid = false;
+        for (int i = 0; i < 55 && !paid; i++)
+        {
+            TestGame.Run("wait 0.1");
+            paid = slot.SpriteCash.activeSelf;
+        }
+        Assert.True(paid);
     }
 
     [Fact]

@@ -263,6 +263,8 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time) { Host.invokes.Add(new Host.PendingInvoke { target = this, method = methodName, at = Host.clock + time }); }
 
+        public void CancelInvoke(string methodName) { Host.invokes.RemoveAll(i => i.target == this && i.method == methodName); }
+
         public static void print(object message) { Debug.Log(message); }
     }
 }
