@@ -262,9 +262,9 @@ public class GuestAction : MonoBehaviour
                     break;
 
                 case State.관람위치로가기:
-                    // Arrival compares truncated x only. For example, 3.1 and 3.9 both give 3, and
+                    // Arrival compares truncated x and z. For example, 3.1 and 3.9 both give 3, and
                     // -0.5 and 0.5 both give 0.
-                    if ((int)gameObject.transform.localPosition.x == (int)currentPos.x)
+                    if ((int)gameObject.transform.localPosition.x == (int)currentPos.x && (int)gameObject.transform.localPosition.z == (int)currentPos.z)
                     {
                         int randNum = UnityEngine.Random.Range(0, 2);
                         if (randNum == 0)
