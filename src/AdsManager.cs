@@ -146,15 +146,15 @@ public class AdsManager : MonoBehaviour
         decimal dancePrice = GameManager.Instance.topUi.dancePrice;
         decimal buildPrice = GameManager.Instance.topUi.buildingGetPrice;
 
-		decimal money = new decimal(0);
+		decimal money = 0;
 
         switch (num)
         {
             case 1:
-				money = (touchPrice * new decimal(2500) + dancePrice * new decimal(1500) + buildPrice * new decimal(10));
+				money = touchPrice * 2500 + dancePrice * 1500 + buildPrice * 10;
                 break;
             case 2:
-				money = ((touchPrice * new decimal(3000) + dancePrice * new decimal(2000) + buildPrice * new decimal(11)) ) * new decimal(2);
+				money = (touchPrice * 3000 + dancePrice * 2000 + buildPrice * 11) * 2;
                 break;
         }
 

@@ -72,8 +72,7 @@ public class BottomUiBuyChk : MonoBehaviour
         for( int i = 0 ; i < GameManager.Instance.dancerInfoDic.Count ; i++ )
         {
             int level = GameManager.Instance.dancerLevelList[i];
-            List<DancerInfo> dancerInfoList = new List<DancerInfo>();
-            dancerInfoList = GameManager.Instance.dancerInfoDic[i];
+            List<DancerInfo> dancerInfoList = GameManager.Instance.dancerInfoDic[i];
 
             // Dancers already at the last level are skipped; the loop stops at the first
             // affordable dancer so the marker stays on.
@@ -105,8 +104,7 @@ public class BottomUiBuyChk : MonoBehaviour
 		for( int i = 0 ; i < GameManager.Instance.reinforceManager.ReinforceList.Count ; i++ )
         {
             int level = GameManager.Instance.reinforceLevelList[i];
-            List<ReinforceInfo> reinforceInfoList = new List<ReinforceInfo>();
-            reinforceInfoList = GameManager.Instance.reinforceInfoDic[i];
+            List<ReinforceInfo> reinforceInfoList = GameManager.Instance.reinforceInfoDic[i];
 
 
             // At max level this entry is skipped; a later affordable entry can still turn the

@@ -32,9 +32,9 @@ public class BottomUiTouchMoneySlot : MonoBehaviour
         string name = GameManager.Instance.TouchMoneyInfoList[0].name;
         string explanation = GameManager.Instance.TouchMoneyInfoList[0].explanation;
         decimal value = GameManager.Instance.TouchMoneyInfoList[level].value;
-        int max = GameManager.Instance.TouchMoneyInfoList[level].level;
+        int shownLevel = GameManager.Instance.TouchMoneyInfoList[level].level;
 
-        LabelLevel_Name.text = "LV." + max + " " + name;
+        LabelLevel_Name.text = "LV." + shownLevel + " " + name;
         LabelValue.text = explanation + "\n+" + value.ToString("n0");
 
         // The last list index is the cap, so there is no next price to show.
@@ -65,9 +65,6 @@ public class BottomUiTouchMoneySlot : MonoBehaviour
             return;
         }
 
-        decimal value = GameManager.Instance.TouchMoneyInfoList[level].value;
-        int max = GameManager.Instance.TouchMoneyInfoList[level].level;
-
         decimal price = GameManager.Instance.TouchMoneyInfoList[level + 1].price;
         decimal currentMoney = GameManager.Instance.gameInfo.money;
 
@@ -93,9 +90,6 @@ public class BottomUiTouchMoneySlot : MonoBehaviour
         {
             return;
         }
-
-        decimal value = GameManager.Instance.TouchMoneyInfoList[level].value;
-        int max = GameManager.Instance.TouchMoneyInfoList[level].level;
 
         decimal price = GameManager.Instance.TouchMoneyInfoList[level + 1].price;
         decimal currentMoney = GameManager.Instance.gameInfo.money;

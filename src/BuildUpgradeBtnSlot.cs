@@ -141,21 +141,21 @@ public class BuildUpgradeBtnSlot : MonoBehaviour
         //건물 이름을 가져옴
         buildingName = GameManager.Instance.buildingInfoList[fNumFirst].name;
 
-		decimal adPrice = new decimal(0);
+		decimal adPrice = 0;
 
-        int per = 0;
+        int boughtFloors = 0;
         for (int i = 0; i < fNumTotal; i++)
         {
             if (GameManager.Instance.buildingInfoList[i + fNumFirst].buyChk)
             {
 			// Only bought floors add to the total and to the bought-floor count.
-			adPrice += (decimal)GameManager.Instance.buildingInfoList[i + fNumFirst].value;
-                per++;
+			adPrice += GameManager.Instance.buildingInfoList[i + fNumFirst].value;
+                boughtFloors++;
             }
         }
 
         // Example: 3 of 4 floors bought gives 75, shown as "75%".
-        this.per = (((float)per) / ((float)fNumTotal)) * 100;
+        per = (float)boughtFloors / fNumTotal * 100;
 
         return adPrice;
     }

@@ -29,21 +29,21 @@ public class BuildingManager : MonoBehaviour {
 
 	private void Awake()
 	{
-		Transform[] t1 = Buildings.GetComponentsInChildren<Transform>( true ); 
-		for( int i = 0; i<t1.Length; i++ )
+		Transform[] children = Buildings.GetComponentsInChildren<Transform>( true ); 
+		for( int i = 0; i<children.Length; i++ )
 		{
-			if( t1[i].CompareTag("Building") == false ) continue;
-			BuildingsObjList.Add( t1[i].gameObject );
+			if( children[i].CompareTag("Building") == false ) continue;
+			BuildingsObjList.Add( children[i].gameObject );
 		}
 
 		// Slot numbers follow the order GetComponentsInChildren returns, including inactive
 		// children, so reordering the hierarchy renumbers every slot.
 		int j = 0; //버튼 slotNum 체크용
-		t1 = PanelBuilding.GetComponentsInChildren<Transform>( true ); 
-		for( int i = 0; i<t1.Length; i++ )
+		children = PanelBuilding.GetComponentsInChildren<Transform>( true ); 
+		for( int i = 0; i<children.Length; i++ )
 		{
-			if( t1[i].CompareTag("Slot") == false ) continue;
-			BuildUpgradeBtnList.Add( t1[i].gameObject );
+			if( children[i].CompareTag("Slot") == false ) continue;
+			BuildUpgradeBtnList.Add( children[i].gameObject );
 			// Each slot must carry BuildUpgradeBtnSlot, or this throws during Awake.
 			BuildUpgradeBtnList[j].GetComponent<BuildUpgradeBtnSlot>().slotNum = j;
 			j=j+1;	
@@ -51,11 +51,11 @@ public class BuildingManager : MonoBehaviour {
 
 		j = 0;
 		// Indices here must line up with buildingInfoList, since firstNum indexes both lists.
-		t1 = PanelBuildingUpgrade.GetComponentsInChildren<Transform>( true ); 
-		for( int i = 0; i<t1.Length; i++ )
+		children = PanelBuildingUpgrade.GetComponentsInChildren<Transform>( true ); 
+		for( int i = 0; i<children.Length; i++ )
 		{
-			if( t1[i].CompareTag("Slot") == false ) continue;
-			BuildFNumberBtnList.Add( t1[i].gameObject );
+			if( children[i].CompareTag("Slot") == false ) continue;
+			BuildFNumberBtnList.Add( children[i].gameObject );
 			BuildFNumberBtnList[j].GetComponent<BuildFNumberBtnSlot>().slotNum = j;
 			j=j+1;	
 		}
@@ -159,14 +159,14 @@ public class BuildingManager : MonoBehaviour {
 	public decimal CalBuildingGetPrice( int slotNum, int firstNum, int roopNum )
 	{
 		// Only bought buildings count, so a group with nothing bought shows 0.
-		decimal full = new decimal(0);
+		decimal full = 0;
 		
 		//구입한 건물의 값을 더하기
 		for( int i=0;i<roopNum;i++ )
 		{
 			// firstNum plus roopNum must not exceed buildingInfoList.Count.
 			if( GameManager.Instance.buildingInfoList[i + firstNum].buyChk == false ) continue;
-			full += (decimal)GameManager.Instance.buildingInfoList[i + firstNum].value;
+			full += GameManager.Instance.buildingInfoList[i + firstNum].value;
 		}		
 		
 		return full;
@@ -196,18 +196,18 @@ public class BuildingManager : MonoBehaviour {
 	//건물 버튼 완성도 계산	
 	private void CalBuildingCompletePer()
 	{
-		float Percent = 0;
+		float boughtCount = 0;
 
 		for( int i=0;i<GameManager.Instance.buildingInfoList.Count;i++ )
 		{
 			if( GameManager.Instance.buildingInfoList[i].buyChk == false ) continue;
-			Percent++;
+			boughtCount++;
 		}
 
 		// With an empty buildingInfoList this divides 0 by 0 and yields NaN. E.g. 29 of 116 bought
 		// gives 25.
-		float sum = (Percent/(GameManager.Instance.buildingInfoList.Count)) * 100;
-		LabelPer.text = sum.ToString("n0") + "% " + textData.Texts[58].text;
+		float percent = boughtCount / GameManager.Instance.buildingInfoList.Count * 100;
+		LabelPer.text = percent.ToString("n0") + "% " + textData.Texts[58].text;
 	}
 
 	//건물 구입시 비주얼 연출

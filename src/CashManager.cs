@@ -12,10 +12,10 @@ public class CashManager : MonoBehaviour {
 		int cashSlotNum =0;
 		
 		// Passing true includes inactive children, so hidden slots still get a number.
-		Transform[] temp = CashStore_Grid.GetComponentsInChildren<Transform> (true);
-		for (int i = 0; i < temp.Length; i ++) {
-			if (temp [i].CompareTag ("Slot")) {
-				CashSlotList.Add (temp[i].gameObject);
+		Transform[] children = CashStore_Grid.GetComponentsInChildren<Transform> (true);
+		for (int i = 0; i < children.Length; i ++) {
+			if (children [i].CompareTag ("Slot")) {
+				CashSlotList.Add (children[i].gameObject);
 				// Every object tagged "Slot" must carry AdsCashBtnSlot, or this throws.
 				CashSlotList [cashSlotNum].GetComponent<AdsCashBtnSlot> ().slotNum = cashSlotNum;
 				cashSlotNum ++;

@@ -36,14 +36,11 @@ public class DancerBuyPopManager : MonoBehaviour {
 			PanelFirstDancerBuyPop.SetActive(true);
 		}
 
-		List<DancerInfo> dancerInfoList = new List<DancerInfo> ();
-		
 		// Entry 0 of the dancer table holds the player's name.
-		dancerInfoList = GameManager.Instance.dancerInfoDic [0];
+		List<DancerInfo> dancerInfoList = GameManager.Instance.dancerInfoDic [0];
 
 		playerName = dancerInfoList [0].name;
 
-		dancerInfoList = new List<DancerInfo> ();
 		dancerInfoList = GameManager.Instance.dancerInfoDic [slotNum];
 
 		dancerName = dancerInfoList [0].name;
@@ -58,11 +55,9 @@ public class DancerBuyPopManager : MonoBehaviour {
 
 	public void EnableTalkBox()
 	{
-		List<DancerBuyPopInfo> dancerBuyPopInfoList = new List<DancerBuyPopInfo> ();
-		
 		// Dialogue lists are keyed one lower than the dancer slot, so slot 1 reads entry 0; slot 0
 		// would look up -1.
-		dancerBuyPopInfoList = GameManager.Instance.DancerBuyPopInfoDic [slotNum - 1];
+		List<DancerBuyPopInfo> dancerBuyPopInfoList = GameManager.Instance.DancerBuyPopInfoDic [slotNum - 1];
 
 		// After the last line, resets the counter and closes the panel so the next purchase starts
 		// from its first line.

@@ -11,10 +11,10 @@ public class DancerManager : MonoBehaviour {
 	void Awake () {
 		// Inactive children are included, and every dancer starts hidden until DancerLoad shows
 		// it.
-		Transform[] temp = DancerCharactersObj.GetComponentsInChildren<Transform>(true);
-		for (int i = 0; i < temp.Length; i ++) {
-			if (temp [i].CompareTag ("Dancer")) {
-				DancerCharacterList.Add (temp[i].gameObject);
+		Transform[] children = DancerCharactersObj.GetComponentsInChildren<Transform>(true);
+		for (int i = 0; i < children.Length; i ++) {
+			if (children [i].CompareTag ("Dancer")) {
+				DancerCharacterList.Add (children[i].gameObject);
 
 			}
 		}
@@ -54,9 +54,7 @@ public class DancerManager : MonoBehaviour {
 			// if not unlock nothing...
 			int dancerLevel = GameManager.Instance.dancerLevelList [i];
 
-			List<DancerInfo> dancerInfoList = new List<DancerInfo> ();
-
-			dancerInfoList = GameManager.Instance.dancerInfoDic [i];
+			List<DancerInfo> dancerInfoList = GameManager.Instance.dancerInfoDic [i];
 
 
 			// A dancer whose entry for its current level is 0 stays hidden.

@@ -153,8 +153,7 @@ public class GuestAction : MonoBehaviour
                     if (viewChk == false)
                     {
                         int reinforceLevel = GameManager.Instance.reinforceLevelList[2];
-                        List<ReinforceInfo> tempReinForce = new List<ReinforceInfo>();
-                        tempReinForce = GameManager.Instance.reinforceInfoDic[2];
+                        List<ReinforceInfo> tempReinForce = GameManager.Instance.reinforceInfoDic[2];
                         // Entry 2 of the reinforce tables gives the stop chance as a percent. With
                         // a value of 30, rolls 1 to 30 stop, which is a 30% chance.
                         int value = UnityEngine.Random.Range(1, 101);

@@ -30,8 +30,7 @@ public class ReinforceBtnSlot : MonoBehaviour
     public void ViewInfo()
     {
         int level = GameManager.Instance.reinforceLevelList[slotNum];
-        List<ReinforceInfo> reinforceInfoList = new List<ReinforceInfo>();
-        reinforceInfoList = GameManager.Instance.reinforceInfoDic[slotNum];
+        List<ReinforceInfo> reinforceInfoList = GameManager.Instance.reinforceInfoDic[slotNum];
 
         // Name and explanation come from the first level entry; value and rate from the current
         // level.
@@ -102,8 +101,7 @@ public class ReinforceBtnSlot : MonoBehaviour
     public void BuyChk()
     {
         int level = GameManager.Instance.reinforceLevelList[slotNum];
-        List<ReinforceInfo> reinforceInfoList = new List<ReinforceInfo>();
-        reinforceInfoList = GameManager.Instance.reinforceInfoDic[slotNum];
+        List<ReinforceInfo> reinforceInfoList = GameManager.Instance.reinforceInfoDic[slotNum];
 
         // Max level is greyed out the same way as unaffordable.
         if( level >= reinforceInfoList.Count - 1 )
@@ -138,8 +136,7 @@ public class ReinforceBtnSlot : MonoBehaviour
     public void BuyBtn()
     {
         int level = GameManager.Instance.reinforceLevelList[slotNum];
-        List<ReinforceInfo> reinforceInfoList = new List<ReinforceInfo>();
-        reinforceInfoList = GameManager.Instance.reinforceInfoDic[slotNum];
+        List<ReinforceInfo> reinforceInfoList = GameManager.Instance.reinforceInfoDic[slotNum];
 
         //최대 레벨일 경우
         if( level >= reinforceInfoList.Count - 1 )

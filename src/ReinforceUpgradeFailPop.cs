@@ -20,8 +20,7 @@ public class ReinforceUpgradeFailPop : MonoBehaviour
         }
 
         int level = GameManager.Instance.reinforceLevelList[slotNum];
-        List<ReinforceInfo> reinforceInfo = new List<ReinforceInfo>();
-        reinforceInfo = GameManager.Instance.reinforceInfoDic[slotNum];
+        List<ReinforceInfo> reinforceInfo = GameManager.Instance.reinforceInfoDic[slotNum];
 
         LabelTitle.text = textData.Texts[45].text;
         LabelExplanation.text = textData.Texts[46].text;

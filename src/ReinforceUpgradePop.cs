@@ -41,8 +41,7 @@ public class ReinforceUpgradePop : MonoBehaviour
         // Level indexes reinforceInfoDic[slotNum]; tier 0 supplies the slot's name for every
         // level.
         int level = GameManager.Instance.reinforceLevelList[slotNum];
-        List<ReinforceInfo> reinforceInfo = new List<ReinforceInfo>();
-        reinforceInfo = GameManager.Instance.reinforceInfoDic[slotNum];
+        List<ReinforceInfo> reinforceInfo = GameManager.Instance.reinforceInfoDic[slotNum];
 
         SpriteReinforceIcon.spriteName = "reinforceIcon" + (slotNum + 1);
         LabelTitle.text = textData.Texts[5].text;
@@ -111,8 +110,7 @@ public class ReinforceUpgradePop : MonoBehaviour
     public void ReinforceBtn()
     {
         int level = GameManager.Instance.reinforceLevelList[slotNum];
-        List<ReinforceInfo> reinforceInfo = new List<ReinforceInfo>();
-        reinforceInfo = GameManager.Instance.reinforceInfoDic[slotNum];
+        List<ReinforceInfo> reinforceInfo = GameManager.Instance.reinforceInfoDic[slotNum];
 
         decimal currentMoney = GameManager.Instance.gameInfo.money;
 
@@ -214,8 +212,7 @@ public class ReinforceUpgradePop : MonoBehaviour
     void Update()
     {
         int level = GameManager.Instance.reinforceLevelList[slotNum];
-        List<ReinforceInfo> reinforceInfo = new List<ReinforceInfo>();
-        reinforceInfo = GameManager.Instance.reinforceInfoDic[slotNum];
+        List<ReinforceInfo> reinforceInfo = GameManager.Instance.reinforceInfoDic[slotNum];
 
         if (level == reinforceInfo.Count - 1)
         {

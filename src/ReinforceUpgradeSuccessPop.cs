@@ -22,8 +22,7 @@ public class ReinforceUpgradeSuccessPop : MonoBehaviour
         }
 
         int level = GameManager.Instance.reinforceLevelList[slotNum];
-        List<ReinforceInfo> reinforceInfo = new List<ReinforceInfo>();
-        reinforceInfo = GameManager.Instance.reinforceInfoDic[slotNum];
+        List<ReinforceInfo> reinforceInfo = GameManager.Instance.reinforceInfoDic[slotNum];
 
         LabelTitle.text = textData.Texts[43].text;
         LabelInfoValue.text = textData.Texts[54].text;

@@ -162,11 +162,9 @@ public class TalkBox : MonoBehaviour {
 	// 스킨은 Reset이 가능하기 때문에 default스킨으로 대사 리스트를 만듬..
 	// 그 리스트 중 랜덤하게 대사를 출력..
 	void SetTalkList() {
-		List<DancerInfo> infoList = new List<DancerInfo>();
-
 		// dancerInfoDic key 0 belongs to dancer 1, so the keys are one less than the dancer
 		// numbers.
-		infoList = GameManager.Instance.dancerInfoDic[0];
+		List<DancerInfo> infoList = GameManager.Instance.dancerInfoDic[0];
 		// Entries 1 to 10 of each dancer's default-skin info list become its lines, so the list
 		// must hold at least 11 entries. Index 0 is skipped. Each talk list then holds exactly ten
 		// lines, which SetTalk relies on.

@@ -88,8 +88,7 @@ public class TopUi : MonoBehaviour {
 		decimal originTouchPrice = GameManager.Instance.TouchMoneyInfoList[level].value;
 		int reinforceLevel = GameManager.Instance.reinforceLevelList[0];
 		//돈강화
-		List<ReinforceInfo> infoList = new List<ReinforceInfo>();
-		infoList = GameManager.Instance.reinforceInfoDic[0];
+		List<ReinforceInfo> infoList = GameManager.Instance.reinforceInfoDic[0];
 		touchPrice = originTouchPrice;
 		decimal tempValue = (touchPrice / 100) * (decimal)infoList[reinforceLevel].value;
 		touchPrice += tempValue;
@@ -108,8 +107,7 @@ public class TopUi : MonoBehaviour {
 		for(int i = 0; i < GameManager.Instance.dancerInfoDic.Count; i++)
 		{
 			dancerLevel = GameManager.Instance.dancerLevelList[i];
-			List<DancerInfo> dancerInfoList = new List<DancerInfo>();
-			dancerInfoList = GameManager.Instance.dancerInfoDic[i];
+			List<DancerInfo> dancerInfoList = GameManager.Instance.dancerInfoDic[i];
 			// Uses dancerInfoDic.Count as the dancer count, so dancerLevelList needs at least that
 			// many entries.
 			originTouchPrice += dancerInfoList[dancerLevel].danceValue;
@@ -117,8 +115,7 @@ public class TopUi : MonoBehaviour {
 		GameManager.Instance.gameInfo.dancePriceMore = originTouchPrice;
 		int reinforceLevel = GameManager.Instance.reinforceLevelList[1];
 
-		List<ReinforceInfo> infoList = new List<ReinforceInfo>();
-		infoList = GameManager.Instance.reinforceInfoDic[1];
+		List<ReinforceInfo> infoList = GameManager.Instance.reinforceInfoDic[1];
 		dancePrice = originTouchPrice;
 		decimal tempValue = (dancePrice / 100) * (decimal)infoList[reinforceLevel].value;
 		dancePrice += tempValue;
@@ -135,14 +132,12 @@ public class TopUi : MonoBehaviour {
 		for(int i = 0; i < GameManager.Instance.dancerInfoDic.Count; i++)
 		{
 			dancerLevel = GameManager.Instance.dancerLevelList[i];
-			List<DancerInfo> dancerInfoList = new List<DancerInfo>();
-			dancerInfoList = GameManager.Instance.dancerInfoDic[i];
+			List<DancerInfo> dancerInfoList = GameManager.Instance.dancerInfoDic[i];
 			originSalaryPrice += dancerInfoList[dancerLevel].salaryValue;
 		}
 		GameManager.Instance.gameInfo.danceSalaryMore = originSalaryPrice;
 		int reinforceLevel = GameManager.Instance.reinforceLevelList[5];
-		List<ReinforceInfo> infoList = new List<ReinforceInfo>();
-		infoList = GameManager.Instance.reinforceInfoDic[5];
+		List<ReinforceInfo> infoList = GameManager.Instance.reinforceInfoDic[5];
 		salaryPrice = GameManager.Instance.gameInfo.danceSalaryMore;
 		decimal tempValue = (salaryPrice / 100) * (decimal)infoList[reinforceLevel].value;
 		salaryPrice -= tempValue;
@@ -219,8 +214,7 @@ public class TopUi : MonoBehaviour {
 				GameManager.Instance.resourceView.ViewInfo();
 
 				int reinforceLevel = GameManager.Instance.reinforceLevelList[6];
-				List<ReinforceInfo> infoList = new List<ReinforceInfo>();
-				infoList = GameManager.Instance.reinforceInfoDic[6];
+				List<ReinforceInfo> infoList = GameManager.Instance.reinforceInfoDic[6];
 				GameManager.Instance.gameInfo.danceSalaryTime = infoList[reinforceLevel].value;
 				GiveSalaryEff.SetActive(true);
 

@@ -173,8 +173,7 @@ public class TouchMoneyPiver : MonoBehaviour {
 		for(int i=0; i<NowList.Count; i++)
 		{
 			int level = GameManager.Instance.dancerLevelList[i];
-			List<DancerInfo> NowList2 = new List<DancerInfo>();
-			NowList2 = GameManager.Instance.dancerInfoDic[i];
+			List<DancerInfo> NowList2 = GameManager.Instance.dancerInfoDic[i];
 
 			if(NowList2[level].level==0)
 			{

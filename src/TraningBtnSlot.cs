@@ -36,8 +36,7 @@ public class TraningBtnSlot : MonoBehaviour
     public void ViewInfo()
     {
         int level = GameManager.Instance.dancerLevelList[slotNum];
-        List<DancerInfo> dancerInfo = new List<DancerInfo>();
-        dancerInfo = GameManager.Instance.dancerInfoDic[slotNum];
+        List<DancerInfo> dancerInfo = GameManager.Instance.dancerInfoDic[slotNum];
 
         string name = dancerInfo[0].name;
         string explanation = dancerInfo[0].explanation;
@@ -62,8 +61,7 @@ public class TraningBtnSlot : MonoBehaviour
     public void BuyChk()
     {
         int level = GameManager.Instance.dancerLevelList[slotNum];
-        List<DancerInfo> dancerInfo = new List<DancerInfo>();
-        dancerInfo = GameManager.Instance.dancerInfoDic[slotNum];
+        List<DancerInfo> dancerInfo = GameManager.Instance.dancerInfoDic[slotNum];
 
         if (level >= dancerInfo.Count - 1)          // MAX가 되면 아이템 구매가 되지 않도록
         {
@@ -96,8 +94,7 @@ public class TraningBtnSlot : MonoBehaviour
     public void BuyBtn()                 // ⌒⌒ 구매
     {
         int level = GameManager.Instance.dancerLevelList[slotNum];
-        List<DancerInfo> dancerInfo = new List<DancerInfo>();
-        dancerInfo = GameManager.Instance.dancerInfoDic[slotNum];
+        List<DancerInfo> dancerInfo = GameManager.Instance.dancerInfoDic[slotNum];
 
         if (level >= dancerInfo.Count - 1)          // MAX가 되면 아이템 구매가 되지 않도록
         {
@@ -162,16 +159,14 @@ public class TraningBtnSlot : MonoBehaviour
         }
 
         int prevLevel = GameManager.Instance.dancerLevelList[slotNum - 1];
-        List<DancerInfo> prevDancerInfo = new List<DancerInfo>();
-        prevDancerInfo = GameManager.Instance.dancerInfoDic[slotNum - 1];
+        List<DancerInfo> prevDancerInfo = GameManager.Instance.dancerInfoDic[slotNum - 1];
 
         if (prevDancerInfo[prevLevel].level >= 20)
         {
             LockObj.SetActive(false);
 
             int level = GameManager.Instance.dancerLevelList[slotNum];
-            List<DancerInfo> dancerInfo = new List<DancerInfo>();
-            dancerInfo = GameManager.Instance.dancerInfoDic[slotNum];
+            List<DancerInfo> dancerInfo = GameManager.Instance.dancerInfoDic[slotNum];
 
             if (dancerInfo[level].level == 0)
             {

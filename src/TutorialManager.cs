@@ -91,8 +91,7 @@ public class TutorialManager : MonoBehaviour
 		talkNumList.Add(1);//2
 		talkNumList.Add(1);//1
 
-		List<DancerInfo> dancerInfoList = new List<DancerInfo>();
-		dancerInfoList = GameManager.Instance.dancerInfoDic[0];
+		List<DancerInfo> dancerInfoList = GameManager.Instance.dancerInfoDic[0];
 		playerName = dancerInfoList[0].name;
 		// Text 143 follows the 31 tutorial lines and holds the second speaker's name.
 		dancerName = textData.Texts[143].text;
