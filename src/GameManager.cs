@@ -15,9 +15,6 @@ public class GameManager : MonoBehaviour {
     public static GameManager Instance
     {
         get {
-            if (instance == null)
-            {
-            }
             return instance;
         }
     }
@@ -236,7 +233,7 @@ public class GameManager : MonoBehaviour {
         }
         DancerInfoSet();
         DancerBuyPopSet();
-        reinforceInfoSet();
+        ReinforceInfoSet();
         InvestInfoSet();
         BuildingInfoSet();
     }
@@ -384,86 +381,86 @@ public class GameManager : MonoBehaviour {
         for (int i = 0; i < dancerInfoList1.Count; i++)
         {
             if (dancerInfoList1[i].salaryValue >=100)
-                dancerInfoList1[i].salaryValue = (long)(dancerInfoList1[i].salaryValue / 100) * percentInt;
+                dancerInfoList1[i].salaryValue = dancerInfoList1[i].salaryValue / 100 * percentInt;
         }
         // From the second group on there is no 100 guard, so any salary under 100 becomes 0. This
         // loop runs once per startup and is not idempotent: running it again on the same
         // DancerInfo objects would cut their salaries by another 20%.
         for (int i = 0; i < dancerInfoList2.Count; i++)
         {
-            dancerInfoList2[i].salaryValue = (long)(dancerInfoList2[i].salaryValue / 100) * percentInt;
+            dancerInfoList2[i].salaryValue = dancerInfoList2[i].salaryValue / 100 * percentInt;
         }
         for (int i = 0; i < dancerInfoList3.Count; i++)
         {
-            dancerInfoList3[i].salaryValue = (long)(dancerInfoList3[i].salaryValue / 100) * percentInt;
+            dancerInfoList3[i].salaryValue = dancerInfoList3[i].salaryValue / 100 * percentInt;
         }
         for (int i = 0; i < dancerInfoList4.Count; i++)
         {
-            dancerInfoList4[i].salaryValue = (long)(dancerInfoList4[i].salaryValue / 100) * percentInt;
+            dancerInfoList4[i].salaryValue = dancerInfoList4[i].salaryValue / 100 * percentInt;
         }
         for (int i = 0; i < dancerInfoList5.Count; i++)
         {
-            dancerInfoList5[i].salaryValue = (long)(dancerInfoList5[i].salaryValue / 100) * percentInt;
+            dancerInfoList5[i].salaryValue = dancerInfoList5[i].salaryValue / 100 * percentInt;
         }
         for (int i = 0; i < dancerInfoList6.Count; i++)
         {
-            dancerInfoList6[i].salaryValue = (long)(dancerInfoList6[i].salaryValue / 100) * percentInt;
+            dancerInfoList6[i].salaryValue = dancerInfoList6[i].salaryValue / 100 * percentInt;
         }
         for (int i = 0; i < dancerInfoList7.Count; i++)
         {
-            dancerInfoList7[i].salaryValue = (long)(dancerInfoList7[i].salaryValue / 100) * percentInt;
+            dancerInfoList7[i].salaryValue = dancerInfoList7[i].salaryValue / 100 * percentInt;
         }
         for (int i = 0; i < dancerInfoList8.Count; i++)
         {
-            dancerInfoList8[i].salaryValue = (long)(dancerInfoList8[i].salaryValue / 100) * percentInt;
+            dancerInfoList8[i].salaryValue = dancerInfoList8[i].salaryValue / 100 * percentInt;
         }
         for (int i = 0; i < dancerInfoList9.Count; i++)
         {
-            dancerInfoList9[i].salaryValue = (long)(dancerInfoList9[i].salaryValue / 100) * percentInt;
+            dancerInfoList9[i].salaryValue = dancerInfoList9[i].salaryValue / 100 * percentInt;
         }
         for (int i = 0; i < dancerInfoList10.Count; i++)
         {
-            dancerInfoList10[i].salaryValue = (long)(dancerInfoList10[i].salaryValue / 100) * percentInt;
+            dancerInfoList10[i].salaryValue = dancerInfoList10[i].salaryValue / 100 * percentInt;
         }
         for (int i = 0; i < dancerInfoList11.Count; i++)
         {
-            dancerInfoList11[i].salaryValue = (long)(dancerInfoList11[i].salaryValue / 100) * percentInt;
+            dancerInfoList11[i].salaryValue = dancerInfoList11[i].salaryValue / 100 * percentInt;
         }
         for (int i = 0; i < dancerInfoList12.Count; i++)
         {
-            dancerInfoList12[i].salaryValue = (long)(dancerInfoList12[i].salaryValue / 100) * percentInt;
+            dancerInfoList12[i].salaryValue = dancerInfoList12[i].salaryValue / 100 * percentInt;
         }
         for (int i = 0; i < dancerInfoList13.Count; i++)
         {
-            dancerInfoList13[i].salaryValue = (long)(dancerInfoList13[i].salaryValue / 100) * percentInt;
+            dancerInfoList13[i].salaryValue = dancerInfoList13[i].salaryValue / 100 * percentInt;
         }
         for (int i = 0; i < dancerInfoList14.Count; i++)
         {
-            dancerInfoList14[i].salaryValue = (long)(dancerInfoList14[i].salaryValue / 100) * percentInt;
+            dancerInfoList14[i].salaryValue = dancerInfoList14[i].salaryValue / 100 * percentInt;
         }
         for (int i = 0; i < dancerInfoList15.Count; i++)
         {
-            dancerInfoList15[i].salaryValue = (long)(dancerInfoList15[i].salaryValue / 100) * percentInt;
+            dancerInfoList15[i].salaryValue = dancerInfoList15[i].salaryValue / 100 * percentInt;
         }
         for (int i = 0; i < dancerInfoList16.Count; i++)
         {
-            dancerInfoList16[i].salaryValue = (long)(dancerInfoList16[i].salaryValue / 100) * percentInt;
+            dancerInfoList16[i].salaryValue = dancerInfoList16[i].salaryValue / 100 * percentInt;
         }
         for (int i = 0; i < dancerInfoList17.Count; i++)
         {
-            dancerInfoList17[i].salaryValue = (long)(dancerInfoList17[i].salaryValue / 100) * percentInt;
+            dancerInfoList17[i].salaryValue = dancerInfoList17[i].salaryValue / 100 * percentInt;
         }
         for (int i = 0; i < dancerInfoList18.Count; i++)
         {
-            dancerInfoList18[i].salaryValue = (long)(dancerInfoList18[i].salaryValue / 100) * percentInt;
+            dancerInfoList18[i].salaryValue = dancerInfoList18[i].salaryValue / 100 * percentInt;
         }
         for (int i = 0; i < dancerInfoList19.Count; i++)
         {
-            dancerInfoList19[i].salaryValue = (long)(dancerInfoList19[i].salaryValue / 100) * percentInt;
+            dancerInfoList19[i].salaryValue = dancerInfoList19[i].salaryValue / 100 * percentInt;
         }
         for (int i = 0; i < dancerInfoList20.Count; i++)
         {
-            dancerInfoList20[i].salaryValue = (long)(dancerInfoList20[i].salaryValue / 100) * percentInt;
+            dancerInfoList20[i].salaryValue = dancerInfoList20[i].salaryValue / 100 * percentInt;
         }
     }
 
@@ -536,7 +533,7 @@ public class GameManager : MonoBehaviour {
         DancerBuyPopInfoDic.Add(18, dancerBuyPopInfoList19);
     }
 
-    private void reinforceInfoSet()
+    private void ReinforceInfoSet()
     {
         for (int i = 0; i < instance.reinforceData.table.Count; i++)
         {
