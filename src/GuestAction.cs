@@ -73,10 +73,9 @@ public class GuestAction : MonoBehaviour
             PiverEffParticle = gameObject.transform.Find("GiveDancePriceParticleEff").gameObject;
         }
 
-        int randNum;
         // Random.Range with ints excludes the maximum, so any index is valid. An empty list gives
         // 0 and the indexing throws.
-        randNum = UnityEngine.Random.Range(0, GameManager.Instance.guestManager.startPosList.Count);
+        int randNum = UnityEngine.Random.Range(0, GameManager.Instance.guestManager.startPosList.Count);
         startPos = GameManager.Instance.guestManager.startPosList[randNum];
         gameObject.transform.position = startPos;
         viewPosNum = 0;
@@ -153,14 +152,13 @@ public class GuestAction : MonoBehaviour
                     if (viewChk == false)
                     {
                         int reinforceLevel = GameManager.Instance.reinforceLevelList[2];
-                        List<ReinforceInfo> tempReinForce = GameManager.Instance.reinforceInfoDic[2];
+                        List<ReinforceInfo> reinforceInfoList = GameManager.Instance.reinforceInfoDic[2];
                         // Entry 2 of the reinforce tables gives the stop chance as a percent. With
                         // a value of 30, rolls 1 to 30 stop, which is a 30% chance.
                         int value = UnityEngine.Random.Range(1, 101);
-                        if (value <= tempReinForce[reinforceLevel].value)
+                        if (value <= reinforceInfoList[reinforceLevel].value)
                         {
-                            List<bool> ViewerPosFlagList;
-                            ViewerPosFlagList = GameManager.Instance.guestManager.ViewerPosFlagList;
+                            List<bool> ViewerPosFlagList = GameManager.Instance.guestManager.ViewerPosFlagList;
 
                             // Retries until a free slot is hit. This terminates because viewChk
                             // being false proves at least one slot is free.
@@ -242,8 +240,7 @@ public class GuestAction : MonoBehaviour
 
                 case State.관람할댄서_정하기:
                     int dancerCount = 0;
-                    List<GameObject> DancerCharacterList;
-                    DancerCharacterList = GameManager.Instance.dancerManager.DancerCharacterList;
+                    List<GameObject> DancerCharacterList = GameManager.Instance.dancerManager.DancerCharacterList;
                     for (int i = 0; i < DancerCharacterList.Count; i++)
                     {
                         if (DancerCharacterList[i].activeSelf == true)
@@ -290,9 +287,9 @@ public class GuestAction : MonoBehaviour
                         DancerCharacterList = GameManager.Instance.dancerManager.DancerCharacterList;
                         Vector3 targetDir = DancerCharacterList[viewDancer].transform.position - this.transform.position;
                         targetDir.Normalize();
-                        Quaternion LookAtRot = Quaternion.LookRotation(targetDir);
+                        Quaternion lookAtRot = Quaternion.LookRotation(targetDir);
                         // The turn fraction is 5 × deltaTime, about 0.083 per frame at 60 fps.
-                        this.transform.rotation = Quaternion.Slerp(this.transform.rotation, LookAtRot, 5f * Time.deltaTime);
+                        this.transform.rotation = Quaternion.Slerp(this.transform.rotation, lookAtRot, 5f * Time.deltaTime);
                     }
 
                     tempTimer = tempTimer + Time.deltaTime;
@@ -465,16 +462,15 @@ public class GuestAction : MonoBehaviour
 
     public void GiveDancePrice()
     {
-        List<GameObject> guestUiList;
-        guestUiList = GameManager.Instance.guestManager.guestUiList;
+        List<GameObject> guestUiList = GameManager.Instance.guestManager.guestUiList;
 
         // Maps the world position through the main camera's viewport into the NGUI camera, with z
         // flattened onto the UI plane.
-        Vector3 tempVec = UICamera.mainCamera.ViewportToWorldPoint(Camera.main.WorldToViewportPoint(this.gameObject.transform.position));
-        tempVec.z = 0f;
+        Vector3 uiPosition = UICamera.mainCamera.ViewportToWorldPoint(Camera.main.WorldToViewportPoint(this.gameObject.transform.position));
+        uiPosition.z = 0f;
 
         // slotNum must be a valid index into guestUiList.
-        guestUiList[slotNum].transform.position = tempVec;
+        guestUiList[slotNum].transform.position = uiPosition;
         guestUiList[slotNum].SetActive(true);
     }
 
@@ -493,8 +489,7 @@ public class GuestAction : MonoBehaviour
 
             GameManager.Instance.topUi.CalGuestCount();
             GameManager.Instance.topUi.ViewTraningValue();
-            List<GameObject> guestUiList;
-            guestUiList = GameManager.Instance.guestManager.guestUiList;
+            List<GameObject> guestUiList = GameManager.Instance.guestManager.guestUiList;
 
             guestUiList[slotNum].GetComponent<GuestUi>().StopCoroutine("DancePriceGiveCoru");
             guestUiList[slotNum].GetComponent<GuestUi>().StartCoroutine("DiableObj");

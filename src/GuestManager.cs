@@ -21,57 +21,57 @@ public class GuestManager : MonoBehaviour {
 	void Awake(){
 		// GetComponentsInChildren includes the parent's own Transform first, so index 0 is skipped
 		// and only the child points are collected; the same holds for the viewer and finish loops.
-		Transform[] transStartChild = StartPos.GetComponentsInChildren <Transform> (true); //表示座標取得
-		for (int i = 0; i < transStartChild.Length; i++) {
+		Transform[] children = StartPos.GetComponentsInChildren <Transform> (true); //表示座標取得
+		for (int i = 0; i < children.Length; i++) {
 			if (i == 0) {
 				continue;
 			}
-			startPosList.Add (transStartChild [i].position); //表示座標リストに格納
+			startPosList.Add (children [i].position); //表示座標リストに格納
 		}
-		transStartChild = ViewerPos.GetComponentsInChildren <Transform> (true); //視聴座標取得
-		for (int i = 0; i < transStartChild.Length; i++) {
+		children = ViewerPos.GetComponentsInChildren <Transform> (true); //視聴座標取得
+		for (int i = 0; i < children.Length; i++) {
 			if (i == 0) {
 				continue;
 			}
 
-				ViewerPosList.Add(transStartChild[i].transform.position); //視聴座標リストに格納
+				ViewerPosList.Add(children[i].transform.position); //視聴座標リストに格納
 
 		}
 		// One flag per viewer point, all starting false, so the two lists stay index-aligned.
 		for (int i = 0; i < ViewerPosList.Count;i++){
 			ViewerPosFlagList.Add (false);
 		}
-		transStartChild = FinishPos.GetComponentsInChildren <Transform> (true); //終了座標取得
-		for (int i = 0; i < transStartChild.Length; i++) {
+		children = FinishPos.GetComponentsInChildren <Transform> (true); //終了座標取得
+		for (int i = 0; i < children.Length; i++) {
 			if (i == 0) {
 				continue;
 			}
-			finishPosList.Add (transStartChild [i].position); //終了座標リストに格納
+			finishPosList.Add (children [i].position); //終了座標リストに格納
 		}
 
 
 	
 		int j = 0; //guestリスト格納用
-		transStartChild = GuestObj.GetComponentsInChildren <Transform> (true); //guest取得
+		children = GuestObj.GetComponentsInChildren <Transform> (true); //guest取得
 		// Only objects tagged "Guest" are kept, and j counts just those, so slotNum matches the
 		// guest's index in guestList rather than its place in the hierarchy.
-		for (int i = 0; i < transStartChild.Length; i++) {
-			if (!transStartChild [i].CompareTag ("Guest")) {
+		for (int i = 0; i < children.Length; i++) {
+			if (!children [i].CompareTag ("Guest")) {
 				continue;
 			}
-			guestList.Add (transStartChild[i].gameObject); //Guestリスト格納
+			guestList.Add (children[i].gameObject); //Guestリスト格納
 			guestList [j].GetComponent <GuestAction> ().slotNum = j;
 			j++;
 		}
 		j = 0;
-		transStartChild = GuestUi.GetComponentsInChildren<Transform> (true); //guest取得
+		children = GuestUi.GetComponentsInChildren<Transform> (true); //guest取得
 
 		// j restarts at zero so slot numbers follow the "Slot" objects' order under GuestUi.
-		for (int i = 0; i < transStartChild.Length; i++) {
-			if (!transStartChild [i].CompareTag ("Slot")) {
+		for (int i = 0; i < children.Length; i++) {
+			if (!children [i].CompareTag ("Slot")) {
 				continue;
 			}
-			guestUiList.Add (transStartChild[i].gameObject); //Guestリスト格納
+			guestUiList.Add (children[i].gameObject); //Guestリスト格納
 			guestUiList [j].GetComponent<GuestUi> ().slotNum = j;
 			j++;
 		}

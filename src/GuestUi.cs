@@ -86,8 +86,8 @@ public class GuestUi : MonoBehaviour
 		}
 
 		bool buildChk = GameManager.Instance.buildingManager.buildMode;
-		bool InvestChk = GameManager.Instance.investManager.investMode;
-		if (buildChk || InvestChk) {
+		bool investChk = GameManager.Instance.investManager.investMode;
+		if (buildChk || investChk) {
 			SpriteCash.GetComponent<UISprite> ().enabled = false;
 		} else 
 		{

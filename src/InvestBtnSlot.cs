@@ -171,7 +171,7 @@ public class InvestBtnSlot : MonoBehaviour
 
         // Float division; a zero maxTime gives a non-finite fill and label.
         WaitingCicleSprite.fillAmount = info.waitTime/info.maxTime;
-        float temp = (info.waitTime/info.maxTime) * 100;
-        WaitingCicleLabelValue.text = temp.ToString("n0") + "%";
+        float percent = (info.waitTime/info.maxTime) * 100;
+        WaitingCicleLabelValue.text = percent.ToString("n0") + "%";
     }
 }

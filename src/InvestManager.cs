@@ -14,12 +14,12 @@ public class InvestManager : MonoBehaviour {
 	public bool investMode;
 	public void Awake() 
 	{
-		Transform[] InvestTrms = InvestObjs.GetComponentsInChildren<Transform>(true);
-		foreach (Transform trm in InvestTrms) {
-			if (!trm.CompareTag ("Item"))
+		Transform[] children = InvestObjs.GetComponentsInChildren<Transform>(true);
+		foreach (Transform child in children) {
+			if (!child.CompareTag ("Item"))
 				continue;
 
-			InvestList.Add (trm.gameObject);
+			InvestList.Add (child.gameObject);
 		}
 		for (int i = 0; i < InvestList.Count; i++) {
 			InvestList [i].SetActive (false);			

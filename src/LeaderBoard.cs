@@ -21,8 +21,6 @@ public class LeaderBoard : MonoBehaviour
         });
     }
 
-    private static System.Action<bool> sz;
-
     public void ShowLeaderBoard()
     {
         Debug.Log("리드보드 로드");

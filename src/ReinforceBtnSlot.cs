@@ -113,9 +113,6 @@ public class ReinforceBtnSlot : MonoBehaviour
             return;
         }
 
-        float valueF = reinforceInfoList[level].value;
-        float perValue = reinforceInfoList[level].upgradePer;
-
         decimal price = reinforceInfoList[level+1].price;
         decimal money = GameManager.Instance.gameInfo.money;
         if( money < price )
@@ -144,9 +141,6 @@ public class ReinforceBtnSlot : MonoBehaviour
             Debug.Log("이미 만렙임" );
             return;
         }
-
-        float valueF = reinforceInfoList[level].value;
-        float perValue = reinforceInfoList[level].upgradePer;
 
         decimal price = reinforceInfoList[level+1].price;
         decimal money = GameManager.Instance.gameInfo.money;

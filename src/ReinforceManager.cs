@@ -12,10 +12,10 @@ public class ReinforceManager : MonoBehaviour {
 	void Awake () {
 		// Inactive children are included, so every "Slot"-tagged reinforce slot is listed in
 		// hierarchy order, the same order ReinforcePop numbers them.
-		Transform[] temp = ReinforceObjs.GetComponentsInChildren<Transform>(true);
-		for (int i = 0; i < temp.Length; i ++) {
-			if (temp [i].CompareTag ("Slot")) {
-				ReinforceList.Add (temp[i].gameObject);
+		Transform[] children = ReinforceObjs.GetComponentsInChildren<Transform>(true);
+		for (int i = 0; i < children.Length; i ++) {
+			if (children [i].CompareTag ("Slot")) {
+				ReinforceList.Add (children[i].gameObject);
 			}
 		}
 	}

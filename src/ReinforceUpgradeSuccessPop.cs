@@ -21,9 +21,6 @@ public class ReinforceUpgradeSuccessPop : MonoBehaviour
             textData = GameManager.Instance.textData;
         }
 
-        int level = GameManager.Instance.reinforceLevelList[slotNum];
-        List<ReinforceInfo> reinforceInfo = GameManager.Instance.reinforceInfoDic[slotNum];
-
         LabelTitle.text = textData.Texts[43].text;
         LabelInfoValue.text = textData.Texts[54].text;
         ButtonReinforceLabel.text = textData.Texts[44].text;

@@ -90,8 +90,8 @@ public class TopUi : MonoBehaviour {
 		//돈강화
 		List<ReinforceInfo> infoList = GameManager.Instance.reinforceInfoDic[0];
 		touchPrice = originTouchPrice;
-		decimal tempValue = (touchPrice / 100) * (decimal)infoList[reinforceLevel].value;
-		touchPrice += tempValue;
+		decimal bonus = (touchPrice / 100) * (decimal)infoList[reinforceLevel].value;
+		touchPrice += bonus;
 		touchPricePer = (decimal)infoList[reinforceLevel].value;
 	}
 
@@ -102,7 +102,7 @@ public class TopUi : MonoBehaviour {
 	public void CalDancePriceMore()
 	{
 		int dancerLevel;
-		long originTouchPrice = 0;
+		long originDancePrice = 0;
 		//dance춤 레벨 계산
 		for(int i = 0; i < GameManager.Instance.dancerInfoDic.Count; i++)
 		{
@@ -110,15 +110,15 @@ public class TopUi : MonoBehaviour {
 			List<DancerInfo> dancerInfoList = GameManager.Instance.dancerInfoDic[i];
 			// Uses dancerInfoDic.Count as the dancer count, so dancerLevelList needs at least that
 			// many entries.
-			originTouchPrice += dancerInfoList[dancerLevel].danceValue;
+			originDancePrice += dancerInfoList[dancerLevel].danceValue;
 		}
-		GameManager.Instance.gameInfo.dancePriceMore = originTouchPrice;
+		GameManager.Instance.gameInfo.dancePriceMore = originDancePrice;
 		int reinforceLevel = GameManager.Instance.reinforceLevelList[1];
 
 		List<ReinforceInfo> infoList = GameManager.Instance.reinforceInfoDic[1];
-		dancePrice = originTouchPrice;
-		decimal tempValue = (dancePrice / 100) * (decimal)infoList[reinforceLevel].value;
-		dancePrice += tempValue;
+		dancePrice = originDancePrice;
+		decimal bonus = (dancePrice / 100) * (decimal)infoList[reinforceLevel].value;
+		dancePrice += bonus;
 		dancePricePer = (decimal)infoList[reinforceLevel].value;
 	}
 	
@@ -139,8 +139,8 @@ public class TopUi : MonoBehaviour {
 		int reinforceLevel = GameManager.Instance.reinforceLevelList[5];
 		List<ReinforceInfo> infoList = GameManager.Instance.reinforceInfoDic[5];
 		salaryPrice = GameManager.Instance.gameInfo.danceSalaryMore;
-		decimal tempValue = (salaryPrice / 100) * (decimal)infoList[reinforceLevel].value;
-		salaryPrice -= tempValue;
+		decimal discount = (salaryPrice / 100) * (decimal)infoList[reinforceLevel].value;
+		salaryPrice -= discount;
 		salaryPricePer = (decimal)infoList[reinforceLevel].value;
 	}
 
@@ -188,8 +188,8 @@ public class TopUi : MonoBehaviour {
 
 	public void ViewSalaryValue()
 	{
-		float time2 = GameManager.Instance.gameInfo.danceSalaryTime;
-		LabelGiveMoneyInfo.text = textData.Texts[11].text + salaryPrice.ToString("n0") + "(-" + salaryPricePer + "%)" + "\n" + textData.Texts[13].text + time2.ToString("n0");
+		float salaryTimeLeft = GameManager.Instance.gameInfo.danceSalaryTime;
+		LabelGiveMoneyInfo.text = textData.Texts[11].text + salaryPrice.ToString("n0") + "(-" + salaryPricePer + "%)" + "\n" + textData.Texts[13].text + salaryTimeLeft.ToString("n0");
 	}
 
 	/// <summary>
@@ -224,10 +224,10 @@ public class TopUi : MonoBehaviour {
 				TS.enabled = true;
 
 				LabelText1.text = textData.Texts[14].text + salaryPrice.ToString("n0");
-				decimal tempValue = GameManager.Instance.gameInfo.money;
+				decimal balance = GameManager.Instance.gameInfo.money;
 				int randomInt = UnityEngine.Random.Range(0, 5);
 				// A balance above -1 picks a normal remark, otherwise a minus remark.
-				if(tempValue > -1)
+				if(balance > -1)
 				{
 					LabelText2.text = nomalTextList[randomInt];
 				}else

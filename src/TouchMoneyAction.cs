@@ -23,17 +23,17 @@ public class TouchMoneyAction : MonoBehaviour {
 	/// </summary>
 	public void Awake()
 	{
-		Transform[] Panel_GetMoney_CoinEff_childs = Panel_GetMoney_CoinEff.GetComponentsInChildren<Transform>(true);
-		for(int child = 0; child < Panel_GetMoney_CoinEff_childs.Length; child++){
+		Transform[] children = Panel_GetMoney_CoinEff.GetComponentsInChildren<Transform>(true);
+		for(int child = 0; child < children.Length; child++){
 			// Only children tagged CoinEff join the coin pool.
-			if(Panel_GetMoney_CoinEff_childs[child].CompareTag("CoinEff") == true)
-				Panel_GetMoney_CoinEffList.Add(Panel_GetMoney_CoinEff_childs[child].gameObject);
+			if(children[child].CompareTag("CoinEff") == true)
+				Panel_GetMoney_CoinEffList.Add(children[child].gameObject);
 		}
-		Panel_GetMoney_CoinEff_childs = LabelEffs.GetComponentsInChildren<Transform>(true);
-		for(int child = 0; child < Panel_GetMoney_CoinEff_childs.Length; child++){
+		children = LabelEffs.GetComponentsInChildren<Transform>(true);
+		for(int child = 0; child < children.Length; child++){
 			// Only children tagged Ui join the label pool.
-			if(Panel_GetMoney_CoinEff_childs[child].CompareTag("Ui") == true)
-				LabelEffList.Add(Panel_GetMoney_CoinEff_childs[child].gameObject);
+			if(children[child].CompareTag("Ui") == true)
+				LabelEffList.Add(children[child].gameObject);
 		}
 	}
 	
@@ -52,11 +52,11 @@ public class TouchMoneyAction : MonoBehaviour {
 				// Local spawn area spans x -345 to 345 and y -305 to 435.
 				float tempX = UnityEngine.Random.Range(-345f, +345f);
 				float tempY = UnityEngine.Random.Range(-305f, +435f);
-				Vector3 temPivotPos = new Vector3(tempX, tempY, 0);
+				Vector3 spawnPos = new Vector3(tempX, tempY, 0);
 				// Wraps the index to reuse the oldest coin once every pooled one has been used.
 				if(count == Panel_GetMoney_CoinEffList.Count)
 					count = 0;
-				Panel_GetMoney_CoinEffList[count].transform.localPosition = temPivotPos;
+				Panel_GetMoney_CoinEffList[count].transform.localPosition = spawnPos;
 				Panel_GetMoney_CoinEffList[count].SetActive(true);
 				count++;
 
@@ -71,10 +71,10 @@ public class TouchMoneyAction : MonoBehaviour {
 	{
 		float tempX = UnityEngine.Random.Range(-345f, +345f);
 		float tempY = UnityEngine.Random.Range(-305f, +435f);
-		Vector3 temPivotPos = new Vector3(tempX, tempY, 0);
+		Vector3 spawnPos = new Vector3(tempX, tempY, 0);
 		if(count == Panel_GetMoney_CoinEffList.Count)
 			count = 0;
-		Panel_GetMoney_CoinEffList[count].transform.localPosition = temPivotPos;
+		Panel_GetMoney_CoinEffList[count].transform.localPosition = spawnPos;
 		Panel_GetMoney_CoinEffList[count].SetActive(true);
 		count++;
 	}

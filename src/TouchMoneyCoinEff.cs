@@ -29,9 +29,9 @@ public class TouchMoneyCoinEff : MonoBehaviour {
 	{
 		// Formatting with n0 and parsing back rounds the payout to a whole number, so 12.6 adds
 		// 13.
-		string temp = GameManager.Instance.topUi.touchPrice.ToString("n0");
-		decimal temp2 = decimal.Parse(temp);
-		GameManager.Instance.gameInfo.money += temp2;
+		string priceText = GameManager.Instance.topUi.touchPrice.ToString("n0");
+		decimal price = decimal.Parse(priceText);
+		GameManager.Instance.gameInfo.money += price;
 		GameManager.Instance.resourceView.ViewInfo();
 		GameManager.Instance.resourceView.MoneyTweenEff();
 		GameManager.Instance.resourceView.MoneyIconTweenEff();

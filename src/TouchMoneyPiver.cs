@@ -26,14 +26,14 @@ public class TouchMoneyPiver : MonoBehaviour {
 		// The result includes PiverPriceEff's own transform at index 0, so it is skipped and only
 		// the children become pooled coins. Passing true also picks up children that start
 		// inactive.
-		Transform[] NowObj = PiverPriceEff.GetComponentsInChildren<Transform>(true);
-		for(int i=0; i<NowObj.Length; i++)
+		Transform[] children = PiverPriceEff.GetComponentsInChildren<Transform>(true);
+		for(int i=0; i<children.Length; i++)
 		{
 			if(i==0)
 			{
 				continue;
 			}
-			PiverPriceEffList.Add(NowObj[i].gameObject);
+			PiverPriceEffList.Add(children[i].gameObject);
 		}
 	}
 
@@ -60,17 +60,17 @@ public class TouchMoneyPiver : MonoBehaviour {
 		float piverPer = GameManager.Instance.gameInfo.piverPer;
 
 		int level = GameManager.Instance.reinforceLevelList[4];
-		List<ReinforceInfo> NowList = new List<ReinforceInfo>(); NowList = GameManager.Instance.reinforceInfoDic[4];
+		List<ReinforceInfo> reinforceInfoList = GameManager.Instance.reinforceInfoDic[4];
 		// The cap is reinforce slot 4's value at its current level. Example: piverPer 30 with cap
 		// 120 gives fillAmount 0.25 and a label of "25%".
-		float piverPerMax = NowList[level].value;
+		float piverPerMax = reinforceInfoList[level].value;
 
-		float temp = piverPer/piverPerMax;
-		SpriteGauge.fillAmount = temp;
+		float fill = piverPer/piverPerMax;
+		SpriteGauge.fillAmount = fill;
 
 		if (piverFlag == false) 
 		{
-			LabelPer.text = (temp*100).ToString("n0")+"%";
+			LabelPer.text = (fill*100).ToString("n0")+"%";
 		} 
 		else 
 		{
@@ -90,8 +90,8 @@ public class TouchMoneyPiver : MonoBehaviour {
 		float piverPer = GameManager.Instance.gameInfo.piverPer;
 		
 		int level = GameManager.Instance.reinforceLevelList[4];
-		List<ReinforceInfo> NowList = new List<ReinforceInfo>(); NowList = GameManager.Instance.reinforceInfoDic[4];
-		float piverPerMax = NowList[level].value;
+		List<ReinforceInfo> reinforceInfoList = GameManager.Instance.reinforceInfoDic[4];
+		float piverPerMax = reinforceInfoList[level].value;
 
 		if(piverPer>=piverPerMax)
 		{
@@ -114,16 +114,16 @@ public class TouchMoneyPiver : MonoBehaviour {
 		ActionPiverEff();
 		
 		int level = GameManager.Instance.reinforceLevelList[4];
-		List<ReinforceInfo> NowList = new List<ReinforceInfo>(); NowList = GameManager.Instance.reinforceInfoDic[4];
-		float piverPerMax = NowList[level].value;
+		List<ReinforceInfo> reinforceInfoList = GameManager.Instance.reinforceInfoDic[4];
+		float piverPerMax = reinforceInfoList[level].value;
 		
 		level = GameManager.Instance.reinforceLevelList[3];
-		NowList = GameManager.Instance.reinforceInfoDic[3];
-		float tempVal = NowList[level].value;
+		reinforceInfoList = GameManager.Instance.reinforceInfoDic[3];
+		float feverSeconds = reinforceInfoList[level].value;
 		
 		// The drain per second is the cap divided by slot 3's value, so that value is the fever
 		// length in seconds. Example: cap 120 and value 10 give 12 per second, about 10 seconds.
-		float minusVal = piverPerMax/tempVal;
+		float minusVal = piverPerMax/feverSeconds;
 
 		ActivePiverParticle();
 		StartCoroutine("PiverGiveDancePriceCoru");
@@ -168,14 +168,14 @@ public class TouchMoneyPiver : MonoBehaviour {
 	public void ActionSameDance()
 	{
 		num = 0;
-		List<GameObject> NowList = GameManager.Instance.dancerManager.DancerCharacterList;
+		List<GameObject> dancers = GameManager.Instance.dancerManager.DancerCharacterList;
 
-		for(int i=0; i<NowList.Count; i++)
+		for(int i=0; i<dancers.Count; i++)
 		{
 			int level = GameManager.Instance.dancerLevelList[i];
-			List<DancerInfo> NowList2 = GameManager.Instance.dancerInfoDic[i];
+			List<DancerInfo> dancerInfoList = GameManager.Instance.dancerInfoDic[i];
 
-			if(NowList2[level].level==0)
+			if(dancerInfoList[level].level==0)
 			{
 				continue;
 			}
@@ -187,41 +187,41 @@ public class TouchMoneyPiver : MonoBehaviour {
 		// kept and later chosen as the banner's dancer.
 		num = UnityEngine.Random.Range(0, num);
 					
-		NowList[num].GetComponent<DancerAction>().ActivePiverEff();
+		dancers[num].GetComponent<DancerAction>().ActivePiverEff();
 
-		string animName = NowList[num].GetComponent<DancerAction>().DanceName;
+		string animName = dancers[num].GetComponent<DancerAction>().DanceName;
 		Debug.Log("단체 춤 이름 "+animName);
 
-		for(int i=0; i<NowList.Count; i++)
+		for(int i=0; i<dancers.Count; i++)
 		{
-			if(NowList[i].activeSelf==false)
+			if(dancers[i].activeSelf==false)
 			{
 				continue;
 			}
             
             // Blends over 1 second on layer 0 and starts the target state 1 second into it.
-            NowList[i].GetComponent<DancerAction>().anim.CrossFadeInFixedTime(animName, 1, 0, 1);
+            dancers[i].GetComponent<DancerAction>().anim.CrossFadeInFixedTime(animName, 1, 0, 1);
 		}
 	}
 
 	public void CloseSameDance()
 	{
-		List<GameObject> NowList = GameManager.Instance.dancerManager.DancerCharacterList;
+		List<GameObject> dancers = GameManager.Instance.dancerManager.DancerCharacterList;
 
-		for(int i=0; i<NowList.Count; i++)
+		for(int i=0; i<dancers.Count; i++)
 		{
-			if(NowList[i].activeSelf==false)
+			if(dancers[i].activeSelf==false)
 			{
 				continue;
 			}
             
 			// Each dancer goes back to its own dance.
-			string animName = NowList[i].GetComponent<DancerAction>().DanceName;
-            NowList[i].GetComponent<DancerAction>().anim.CrossFadeInFixedTime(animName, 1, 0, 1);
+			string animName = dancers[i].GetComponent<DancerAction>().DanceName;
+            dancers[i].GetComponent<DancerAction>().anim.CrossFadeInFixedTime(animName, 1, 0, 1);
 
-			if(NowList[i].GetComponent<DancerAction>().piverEff.activeSelf)
+			if(dancers[i].GetComponent<DancerAction>().piverEff.activeSelf)
 			{
-				NowList[i].GetComponent<DancerAction>().DisablePiverEff();
+				dancers[i].GetComponent<DancerAction>().DisablePiverEff();
 			}
 		}
 	}
@@ -245,37 +245,37 @@ public class TouchMoneyPiver : MonoBehaviour {
 
 	public void ActivePiverParticle()
 	{
-		List<GameObject> NowList = GameManager.Instance.guestManager.guestList;
-		for(int i=0; i< NowList.Count; i++)
+		List<GameObject> guestList = GameManager.Instance.guestManager.guestList;
+		for(int i=0; i< guestList.Count; i++)
 		{
-			if(NowList[i].activeSelf==false)
+			if(guestList[i].activeSelf==false)
 			{
 				continue;
 			}
 
-			if(NowList[i].GetComponent<GuestAction>().viewflag==false)
+			if(guestList[i].GetComponent<GuestAction>().viewflag==false)
 			{
 				continue;
 			}
-			NowList[i].GetComponent<GuestAction>().ActivePiverEffParticle();
+			guestList[i].GetComponent<GuestAction>().ActivePiverEffParticle();
 		}
 	}
 
 	public void DisablePiverParticle()
 	{
-		List<GameObject> NowList = GameManager.Instance.guestManager.guestList;
-		for(int i=0; i< NowList.Count; i++)
+		List<GameObject> guestList = GameManager.Instance.guestManager.guestList;
+		for(int i=0; i< guestList.Count; i++)
 		{
-			if(NowList[i].activeSelf==false)
+			if(guestList[i].activeSelf==false)
 			{
 				continue;
 			}
 
-			if(NowList[i].GetComponent<GuestAction>().viewflag==false)
+			if(guestList[i].GetComponent<GuestAction>().viewflag==false)
 			{
 				continue;
 			}
-			NowList[i].GetComponent<GuestAction>().DIsablePiverEffParticle();
+			guestList[i].GetComponent<GuestAction>().DIsablePiverEffParticle();
 		}
 	}
 
@@ -289,16 +289,16 @@ public class TouchMoneyPiver : MonoBehaviour {
 
 			yield return new WaitForSeconds(timer);
 
-			List<GameObject> guestUiList = GameManager.Instance.guestManager.guestList;
+			List<GameObject> guestList = GameManager.Instance.guestManager.guestList;
 
-			for(int i=0; i<guestUiList.Count; i++)
+			for(int i=0; i<guestList.Count; i++)
 			{	
-				if(guestUiList[i].activeSelf==false)
+				if(guestList[i].activeSelf==false)
 				{
 					continue;
 				}
 				
-				if(guestUiList[i].GetComponent<GuestAction>().viewflag==false)
+				if(guestList[i].GetComponent<GuestAction>().viewflag==false)
 				{
 					continue;
 				}

@@ -39,11 +39,11 @@ public class TouchMoneyPiverCashAction : MonoBehaviour {
 		// Only the sprite is hidden in build or invest mode; the tweens still run.
 		if(buildMode || investMode)
 		{		
-			sprite.GetComponent<UISprite>().enabled = false;
+			sprite.enabled = false;
 		}
 		else
 		{		
-			sprite.GetComponent<UISprite>().enabled = true;
+			sprite.enabled = true;
 		}
 
 		TP.from = transform.localPosition;
@@ -64,11 +64,11 @@ public class TouchMoneyPiverCashAction : MonoBehaviour {
 	{
 		// Going through "n0" text rounds dancePrice to a whole number. Parse uses the same current
 		// culture, so group separators are accepted.
-		string temp = GameManager.Instance.topUi.dancePrice.ToString("n0");
+		string priceText = GameManager.Instance.topUi.dancePrice.ToString("n0");
 
-		decimal temp1 = Decimal.Parse(temp);
+		decimal price = Decimal.Parse(priceText);
 
-		GameManager.Instance.gameInfo.money += temp1;
+		GameManager.Instance.gameInfo.money += price;
 		GameManager.Instance.resourceView.ViewInfo();
 		GameManager.Instance.resourceView.MoneyIconTweenEff();
 		GameManager.Instance.resourceView.MoneyTweenEff();

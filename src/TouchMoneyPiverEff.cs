@@ -29,7 +29,7 @@ public class TouchMoneyPiverEff : MonoBehaviour {
 
 		// Colors are reset on every show because SetTweenColor faded them last time. The back is
 		// dark at alpha 240.
-		SpriteBack.color = new Color32((byte)23, (byte)23, (byte)23, (byte)240);
+		SpriteBack.color = new Color32(23, 23, 23, 240);
 
 		SpriteFace.color = Color.white;
 		// Icon names are 1-based: danceNum 0 shows "1Icon".
@@ -41,7 +41,7 @@ public class TouchMoneyPiverEff : MonoBehaviour {
 		SpriteFace.GetComponent<TweenScale>().ResetToBeginning();
 		SpriteFace.GetComponent<TweenScale>().enabled = true;
 
-		LabelDanceName.color = new Color32((byte)255, (byte)216, (byte)0, (byte)255);
+		LabelDanceName.color = new Color32(255, 216, 0, 255);
 
 		LabelDanceName.GetComponent<TweenScale>().ResetToBeginning();
 		LabelDanceName.GetComponent<TweenScale>().enabled = true;
@@ -51,13 +51,11 @@ public class TouchMoneyPiverEff : MonoBehaviour {
 		LabelSerif.GetComponent<TweenScale>().enabled = true;
 
 
-		int temp = GameManager.Instance.dancerLevelList[danceNum];
-
-		List<DancerInfo> tempInfo = new List<DancerInfo>(); tempInfo = GameManager.Instance.dancerInfoDic[danceNum];
+		List<DancerInfo> dancerInfoList = GameManager.Instance.dancerInfoDic[danceNum];
 
 		// Name and line always come from entry 0 of the dancer's list, whatever its level.
-		LabelDanceName.text = tempInfo[0].name;
-		LabelSerif.text = tempInfo[0].explanation;
+		LabelDanceName.text = dancerInfoList[0].name;
+		LabelSerif.text = dancerInfoList[0].explanation;
 		
 		// Five seconds after showing, the color tweens fade the banner. Invoke looks the method up
 		// by name.

@@ -71,9 +71,6 @@ public class TraningBtnSlot : MonoBehaviour
             return;
         }
 
-        long danceValue = dancerInfo[level].danceValue;
-        long salaryValue = dancerInfo[level].salaryValue;
-
         decimal price = dancerInfo[level + 1].price;
         decimal currentMoney = GameManager.Instance.gameInfo.money;
 
@@ -100,9 +97,6 @@ public class TraningBtnSlot : MonoBehaviour
         {
             return;
         }
-
-        long danceValue = dancerInfo[level].danceValue;
-        long salaryValue = dancerInfo[level].salaryValue;
 
         decimal price = dancerInfo[level + 1].price;
         decimal currentMoney = GameManager.Instance.gameInfo.money;
@@ -172,11 +166,11 @@ public class TraningBtnSlot : MonoBehaviour
             {
                 UnlockBtn.SetActive(true);
 
-                UILabel tmpLabel = UnlockBtn.transform.Find("LabelText").GetComponent<UILabel>();
-                tmpLabel.text = textData.Texts[26].text;
+                UILabel label = UnlockBtn.transform.Find("LabelText").GetComponent<UILabel>();
+                label.text = textData.Texts[26].text;
 
-                tmpLabel = UnlockBtn.transform.Find("Button").transform.Find("LabelPrice").GetComponent<UILabel>();
-                tmpLabel.text = dancerInfo[level + 1].price.ToString("n0");
+                label = UnlockBtn.transform.Find("Button").transform.Find("LabelPrice").GetComponent<UILabel>();
+                label.text = dancerInfo[level + 1].price.ToString("n0");
             }
             else if (dancerInfo[level].level == 1)
             {
@@ -200,8 +194,8 @@ public class TraningBtnSlot : MonoBehaviour
         {
             LockObj.SetActive(true);
 
-            UILabel tmpLabel = LockObj.transform.Find("LabelText").GetComponent<UILabel>();
-            tmpLabel.text = prevDancerInfo[0].name + " " + textData.Texts[25].text;
+            UILabel label = LockObj.transform.Find("LabelText").GetComponent<UILabel>();
+            label.text = prevDancerInfo[0].name + " " + textData.Texts[25].text;
         }
     }
 }

@@ -20,20 +20,20 @@ public class TraningPop : MonoBehaviour
     {
         // Tap money slots are collected before the dancer slots, so index 0 is always the
         // BottomUiTouchMoneySlot. Dancer slots get slotNum = list index − 1.
-        Transform[] obj = Grid.GetComponentsInChildren<Transform>(true);
+        Transform[] children = Grid.GetComponentsInChildren<Transform>(true);
 
-        for (int i = 0; i < obj.Length; i++)
+        for (int i = 0; i < children.Length; i++)
         {
-            if (obj[i].CompareTag("ClickMoneySlot"))
+            if (children[i].CompareTag("ClickMoneySlot"))
             {
-                btnSlotList.Add(obj[i].gameObject);
+                btnSlotList.Add(children[i].gameObject);
             }
         }
-        for (int i = 0; i < obj.Length; i++)
+        for (int i = 0; i < children.Length; i++)
         {
-            if (obj[i].CompareTag("Slot"))
+            if (children[i].CompareTag("Slot"))
             {
-                btnSlotList.Add(obj[i].gameObject);
+                btnSlotList.Add(children[i].gameObject);
             }
         }
 
