@@ -48,9 +48,9 @@ public class GuestCachAction : MonoBehaviour
     {
         // "n0" rounds to a whole number with group separators, and Parse accepts them. For
         // example, 1234.6 becomes "1,235" and then 1235.
-        string tempSum = GameManager.Instance.topUi.dancePrice.ToString("n0");
-        decimal sum = decimal.Parse(tempSum);
-        GameManager.Instance.gameInfo.money += sum;
+        string priceText = GameManager.Instance.topUi.dancePrice.ToString("n0");
+        decimal price = decimal.Parse(priceText);
+        GameManager.Instance.gameInfo.money += price;
         GameManager.Instance.resourceView.ViewInfo();
         GameManager.Instance.resourceView.MoneyIconTweenEff();
         GameManager.Instance.resourceView.MoneyTweenEff();

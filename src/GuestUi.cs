@@ -40,11 +40,11 @@ public class GuestUi : MonoBehaviour
 
 	public void SmaileTweenEff()
 	{		
-		TweenPosition tmpTweenPos = SpriteSmaile.GetComponent<TweenPosition>();		
-		tmpTweenPos.from = Vector3.zero;
-		tmpTweenPos.to = new Vector3(0,20,0);
-		tmpTweenPos.ResetToBeginning ();
-		tmpTweenPos.enabled = true;
+		TweenPosition tweenPosition = SpriteSmaile.GetComponent<TweenPosition>();		
+		tweenPosition.from = Vector3.zero;
+		tweenPosition.to = new Vector3(0,20,0);
+		tweenPosition.ResetToBeginning ();
+		tweenPosition.enabled = true;
 
 		TweenColor tweenColor = SpriteSmaile.GetComponent<TweenColor>(); 
 		tweenColor.ResetToBeginning ();
