@@ -258,9 +258,7 @@ public class GuestAction : MonoBehaviour
                     break;
 
                 case State.관람위치로가기:
-                    // Arrival compares truncated x and z. For example, 3.1 and 3.9 both give 3, and
-                    // -0.5 and 0.5 both give 0.
-                    if ((int)gameObject.transform.localPosition.x == (int)currentPos.x && (int)gameObject.transform.localPosition.z == (int)currentPos.z)
+                    if (AtCurrentPos())
                     {
                         int randNum = UnityEngine.Random.Range(0, 2);
                         if (randNum == 0)
@@ -422,9 +420,9 @@ public class GuestAction : MonoBehaviour
                     break;
             }
 
-            // The agent is driven while truncated x or z differs and is switched off on arrival so
-            // the guest stays put.
-            if ((int)gameObject.transform.localPosition.x != (int)currentPos.x || (int)gameObject.transform.localPosition.z != (int)currentPos.z)
+            // The agent is driven until AtCurrentPos and is switched off on arrival so the guest
+            // stays put.
+            if (!AtCurrentPos())
             {
                 if (navAgent.enabled == false)
                 {
@@ -442,6 +440,15 @@ public class GuestAction : MonoBehaviour
 
             yield return null;
         }
+    }
+
+    /// <summary>
+    /// Arrival compares truncated x and z. For example, 3.1 and 3.9 both give 3, and -0.5 and 0.5
+    /// both give 0.
+    /// </summary>
+    bool AtCurrentPos()
+    {
+        return (int)gameObject.transform.localPosition.x == (int)currentPos.x && (int)gameObject.transform.localPosition.z == (int)currentPos.z;
     }
 
     /// <summary>
